@@ -1,0 +1,223 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace PadManager
+{
+    public partial class ItemOrder : UserControl
+    {
+        /// <summary>
+        /// -1 means no row is remembered for re-selection.
+        /// </summary>
+        int selectionIdx = -1;
+        int gType = 1;
+        DataTable gDt = new DataTable();
+
+        public ItemOrder()
+        {
+            InitializeComponent();
+            InitItem();
+        }
+
+        void InitItem()
+        {
+            button_choose.Text = Properties.Resources.page1_chooseitem;
+            button_del.Text = Properties.Resources.page1_delitem;
+            label_note.Visible = false;
+            DbHelper.SetDataView(dgv);
+        }
+
+        public void ShowItem(int type)
+        {
+            gType = type;
+            gDt.Rows.Clear();
+
+            string tmpStr = "hot";
+            if (gType == 2)
+            {
+                tmpStr = "recommend";
+            }
+
+
+            // The list always filters on show_type, so every dish with any positive display type
+            // is listed, whatever type was passed in.
+            tmpStr = "show_type";
+
+            DataTable dtAll = new DataTable();
+
+
+
+            // Column aliases come from resource strings; show_type values 1 to 3 map to type
+            // labels, and any other value gives an empty type cell.
+            dtAll = DbHelper.getTableFromSql("select menu_item_id as '" +
+                Properties.Resources.condiment_dt_id + "',menu_item_name as'" +
+                Properties.Resources.condiment_dt_name + "'," +
+                " (CASE show_type WHEN 1 THEN '" +
+                Properties.Resources.im_rb_2 +
+                "' WHEN 2 THEN '" + Properties.Resources.im_rb_3 +
+                "' WHEN 3 THEN '" + Properties.Resources.im_rb_4 +
+                "' END)AS '" + Properties.Resources.im_type2 + "'" +
+                " from menu_item where " + tmpStr + ">0" +
+                " order by slu_priority desc");
+
+            gDt = dtAll.Copy();
+            dgv.DataSource = gDt;
+
+            dgv.ReadOnly = true;
+
+            dgv.Columns[0].Width = 70;
+            dgv.Columns[1].Width = 280; 
+
+            // Header sorting is disabled so the grid order stays the same as the table row order
+            // that drag and drop indexes into.
+            for (int i = 0; i < dgv.Columns.Count; i++)
+            {
+                dgv.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+
+
+        }
+
+        public void SaveToDb()
+        {
+        }
+
+        private void dgv_SelectionChanged(object sender, EventArgs e)
+        {
+            // Restores the selection to the remembered row, but only when that row is in range and
+            // is not the last row.
+            if (dgv.Rows.Count > 0 &&
+            selectionIdx > -1 &&
+            selectionIdx < dgv.Rows.Count - 1)
+         {
+            if (dgv.Rows.Count <= selectionIdx)
+            {
+                 selectionIdx = dgv.Rows.Count - 1;
+            }
+             dgv.Rows[selectionIdx].Selected = true;
+         }
+        }
+
+        private void dgv_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            // RowIndex -1 is the column header, which does not change the remembered row.
+            if (e.RowIndex >= 0)
+            {
+                 selectionIdx = e.RowIndex;
+            }
+        }
+
+        private void dgv_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            // A drag starts only from the row header with a single left press.
+            if (e.Clicks < 2 && e.Button == MouseButtons.Left && e.ColumnIndex == -1 && e.RowIndex > -1)
+            {
+                 dgv.DoDragDrop(dgv.Rows[e.RowIndex], DragDropEffects.Move);
+            }
+
+        }
+
+
+
+        private void dgv_DragDrop(object sender, DragEventArgs e)
+        {
+            // Drop coordinates are screen coordinates; a drop outside every displayed row is
+            // ignored.
+            int index = GetRowFromPoint(e.X, e.Y);
+
+            if (index < 0)
+            {
+                return;
+            }
+
+            if (e.Data.GetDataPresent(typeof(DataGridViewRow)))
+            {
+                DataGridViewRow draggedRow = (DataGridViewRow)e.Data.GetData(typeof(DataGridViewRow));
+
+                DataRow tmpRow = ((DataRowView)draggedRow.DataBoundItem).Row;
+
+                DataRow newRow = ((DataTable)dgv.DataSource).NewRow();
+                // Values are copied by position, which relies on the grid columns matching the
+                // table columns in order.
+                for (int i = 0; i < draggedRow.Cells.Count; i++)
+                {
+                    newRow[i] = draggedRow.Cells[i].Value;
+                }
+
+                // The copy is inserted before the original is removed. Dropping row 1 onto row 3
+                // inserts at 3, and removing row 1 then leaves the copy at 2.
+                selectionIdx = index;
+
+                ((DataTable)dgv.DataSource).Rows.InsertAt(newRow, index);
+
+                ((DataTable)dgv.DataSource).Rows.Remove(tmpRow);
+
+                dgv.ClearSelection();
+
+            }
+        }
+
+        private void dgv_DragEnter(object sender, DragEventArgs e)
+        {
+            // Without a Move effect the grid would not receive the drop.
+            e.Effect = DragDropEffects.Move;
+        }
+
+        private int GetRowFromPoint(int x, int y)
+        {
+            for (int i = 0; i < dgv.RowCount; i++)
+            {
+                // Rows scrolled out of view have an empty rectangle, so they never match.
+                Rectangle rec = dgv.GetRowDisplayRectangle(i, false);
+                if (dgv.RectangleToScreen(rec).Contains(x, y))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        private void button_choose_Click(object sender, EventArgs e)
+        {
+
+            ChooseItem tmpChoose = new ChooseItem(1);
+
+            tmpChoose.SetMultiChoose();
+            tmpChoose.ShowDialog();
+
+            if (tmpChoose.gItemList.Count > 0)
+            {
+                for (int i = 0; i < tmpChoose.gItemList.Count; i++)
+                {
+                    DataTable dt21 = DbHelper.getTableFromSql("select menu_item_id,menu_item_name from menu_item" +
+                        " where menu_item_id=" + tmpChoose.gItemList[i].ToString());
+
+                    DbHelper.getTableFromSql("update menu_item set show_type=" + tmpChoose.gSelectType + "" +
+                         "  where menu_item_id = " + tmpChoose.gItemList[i].ToString());
+                }
+
+                ShowItem(1);
+            }
+
+        }
+
+        private void button_del_Click(object sender, EventArgs e)
+        {
+
+            // Walks backwards because removing a row shrinks SelectedRows. Setting show_type to 0
+            // keeps the dish out of the next listing.
+            for (int i = dgv.SelectedRows.Count - 1; i >= 0; i--)
+            {
+               
+                DbHelper.getTableFromSql( "update menu_item set show_type=0" +
+                            "  where menu_item_id = " + dgv.SelectedRows[i].Cells[0].Value.ToString());
+
+                dgv.Rows.Remove(dgv.SelectedRows[i]);
+            }
+        }
+    }
+}
