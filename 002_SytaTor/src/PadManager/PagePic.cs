@@ -20,6 +20,21 @@ namespace PadManager
         /// written.
         /// </summary>
         private int parent_type;
+        /// <summary>
+        /// The picture page (page_style 8) shown by ShowItem; its picture is kept as
+        /// ./file/image/_PAGE{page_id}.jpg, beside the cover and background files.
+        /// </summary>
+        private string gCurPage = "";
+
+        /// <summary>
+        /// NewItemManage's cover-and-background editor, as PagePic(1). The top bar colours are
+        /// saved only through PadSetting's SavePic, so they are hidden here.
+        /// </summary>
+        public PagePic() : this(1)
+        {
+            label1.Visible = label2.Visible = textBox1.Visible = textBox2.Visible = false;
+        }
+
         public PagePic(int parent_type)
         {
             InitializeComponent();
@@ -81,6 +96,8 @@ namespace PadManager
         public void ShowFirstPage()
         {
             this.button_clear.Visible = false;
+            this.pictureBox2.Visible = this.button_bg.Visible = true;
+            this.button_main.Text = Properties.Resources.setting_str_choosemain;
             this.pictureBox1.ImageLocation = "";
             string filename = "_COVER" + suffix + ".jpg";
             try
@@ -95,6 +112,8 @@ namespace PadManager
         public void ShowBckPage()
         {
             this.button_clear.Visible = false;
+            this.pictureBox2.Visible = this.button_bg.Visible = true;
+            this.button_main.Text = Properties.Resources.setting_str_choosemain;
             this.pictureBox2.ImageLocation = "";
             string filename = "_MENUBG" + suffix + ".jpg";
             try
@@ -103,6 +122,25 @@ namespace PadManager
             }
             catch (Exception e) {
                 this.pictureBox2.Image = Properties.Resources._default;
+            }
+        }
+
+        /// <summary>
+        /// Shows the picture of a picture page in the cover's box; the background box is hidden.
+        /// </summary>
+        public void ShowItem(string pageId)
+        {
+            gCurPage = pageId;
+            this.button_clear.Visible = false;
+            this.pictureBox2.Visible = this.button_bg.Visible = false;
+            this.button_main.Text = SytaTor.Properties.Resources.str_picture;
+            this.pictureBox1.ImageLocation = "";
+            try
+            {
+                this.pictureBox1.Load("./file/image/_PAGE" + pageId + ".jpg");
+            }
+            catch (Exception e) {
+                this.pictureBox1.Image = Properties.Resources._default;
             }
         }
 
@@ -181,13 +219,15 @@ namespace PadManager
 
         /// <summary>
         /// Overwrites the cover file with whatever file the picture box was last loaded from. Any
-        /// exception is swallowed and leaves the existing file as it was.
+        /// exception is swallowed and leaves the existing file as it was. A box loaded from the
+        /// cover file itself copies nothing: Mono empties a file copied onto itself.
         /// </summary>
         public void SaveFirstPage()
         {
             try
             {
                 string filename = "./file/image/_COVER"+suffix+".jpg";
+                if (!SameFile(this.pictureBox1.ImageLocation, filename))
                 System.IO.File.Copy(this.pictureBox1.ImageLocation, filename, true);
             }
             catch (Exception e) { 
@@ -200,11 +240,33 @@ namespace PadManager
             try
             {
                 string filename = "./file/image/_MENUBG" + suffix + ".jpg";
+                if (!SameFile(this.pictureBox2.ImageLocation, filename))
                 System.IO.File.Copy(this.pictureBox2.ImageLocation, filename, true);
             }
             catch (Exception e) { 
                 e.GetBaseException();
             }
+        }
+
+        /// <summary>
+        /// Saves the picture page shown by ShowItem, as SaveFirstPage does for the cover.
+        /// </summary>
+        public void SaveToDb()
+        {
+            try
+            {
+                string filename = "./file/image/_PAGE" + gCurPage + ".jpg";
+                if (!SameFile(this.pictureBox1.ImageLocation, filename))
+                System.IO.File.Copy(this.pictureBox1.ImageLocation, filename, true);
+            }
+            catch (Exception e) {
+                e.GetBaseException();
+            }
+        }
+
+        private static bool SameFile(string path1, string path2)
+        {
+            return System.IO.Path.GetFullPath(path1) == System.IO.Path.GetFullPath(path2);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using PadManager;
 
 namespace SytaTor
 {
@@ -1055,6 +1056,13 @@ namespace SytaTor
                 sql = sql + " where slu_id=" + nCopy.Name;
                 DbHelper.getTableFromSql(sql);
 
+                // A picture page's picture (PagePic.ShowItem) follows the page to its new id.
+                string picFile = "./file/image/_PAGE" + nCopy.Name + ".jpg";
+                if (System.IO.File.Exists(picFile))
+                {
+                    System.IO.File.Delete("./file/image/_PAGE" + maxPid + ".jpg");
+                    System.IO.File.Move(picFile, "./file/image/_PAGE" + maxPid + ".jpg");
+                }
                 nCopy.Name = maxPid.ToString();
                 string strselect = "select page_style from menu_pages where page_id=" + nCopy.Name;
                 DataTable dt = DbHelper.getTableFromSql(strselect);
@@ -1257,6 +1265,7 @@ namespace SytaTor
                             DbHelper.ExecuteSQL(sql);
                             sql = "update menu_item set slu_id=0 where slu_id=" + curNodeToRemove.Name.ToString();
                             DbHelper.ExecuteSQL(sql);
+                            System.IO.File.Delete("./file/image/_PAGE" + curNodeToRemove.Name + ".jpg");
                             break;
                         case 0:
                             if (curNodeToRemove.Name.Equals("-1")) return;//系统菜单不允许删除

@@ -4,8 +4,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Media;
+using PadManager;
 namespace SytaTor
 {
     /// <summary>
@@ -262,7 +263,7 @@ namespace SytaTor
                         string sql;
                         // The picture is written at once, while the description waits for
                         // SaveToDb.
-                        sql = "update menu_item set picture='" + common.DbFormatStr(strFilename) + "' where menu_item_id=" + gItemListId[0];
+                        sql = "update menu_item set picture='" + DbHelper.DbFormatStr(strFilename) + "' where menu_item_id=" + gItemListId[0];
 
                         DbHelper.getTableFromSql(sql);
                     }
@@ -319,7 +320,7 @@ namespace SytaTor
             if (gItemListId[0] != "")
             {
                 strCmd = "update menu_item set slu_id=" + gCurPage;
-                strCmd += ",description='"+common.DbFormatStr(textBox_des.Text);
+                strCmd += ",description='"+DbHelper.DbFormatStr(textBox_des.Text);
                 strCmd += "' where menu_item_id=" + gItemListId[0];
                DbHelper.getTableFromSql(strCmd);
             }
