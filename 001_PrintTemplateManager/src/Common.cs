@@ -128,7 +128,7 @@ namespace PrintTemplateManager
                         //解析设置值
                         foreach (JToken s in obj["templates_name"])
                         {
-                            TempInfo t;
+                            TempInfo t = new TempInfo();
                             t.vlist = new List<ValueInfo>();
                             string ss = s.ToString();
                             if (ss.Contains("name")) t.fileName = s["name"].ToString();
@@ -145,7 +145,7 @@ namespace PrintTemplateManager
                                 JToken tn = s["vlist"];
                                 foreach (JToken _s in tn)
                                 {
-                                    ValueInfo vi;
+                                    ValueInfo vi = new ValueInfo();
                                     string ss1 = _s.ToString();
                                     if (ss1.Contains("name")) vi.name = _s["name"].ToString();
                                     if (ss1.Contains("disname")) vi.value = _s["disname"].ToString();
@@ -157,7 +157,7 @@ namespace PrintTemplateManager
                         //解析具体模板列表   类型+宽度 +
                         foreach (JToken s in obj["templates"])
                         {
-                            TemplateInfo t;
+                            TemplateInfo t = new TemplateInfo();
                             t.listTemp = new List<TempInfo>();
                             string ss = s.ToString();
                             if (ss.Contains("name")) t.name = s["name"].ToString(); 
@@ -173,9 +173,9 @@ namespace PrintTemplateManager
                         for (int i = 0; i < al.Length; i++)
                         {
                             bool isFind = false;
-                            TempInfo nti;
-                            // Keeps the bare file name after the last backslash.
-                            string fileName1 = al[i].Substring(al[i].LastIndexOf("\\") + 1);
+                            TempInfo nti = new TempInfo();
+                            // Keeps the bare file name; under Mono the path mixes '/' and '\'.
+                            string fileName1 = Path.GetFileName(al[i]);
 
                             nti.fileName = fileName1;
                             nti.displayName = fileName1;

@@ -1,0 +1,12 @@
+{"general":[
+ {"size":2,"format":"RECEIPT\n","value":"RECEIPT","align":1},
+ {"format":"Table:%s\n","value":"table_name"},
+ {"arryname":"items","value":[
+   {"format":"%s","value":"name","width":40},
+   {"format":"%s","value":"num","width":10,"text_align":2},
+   {"format":"%s\n","value":"total","align":2}]},
+ {"arryname":"pays","value":[
+   {"format":"%s:","value":"pay_name"},
+   {"format":"%s\n","value":"total","align":2}]},
+ {"format":"Total:%s\n","value":"total","style":1}
+]}
