@@ -6,7 +6,8 @@ using System.Runtime.InteropServices;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
+using SytaTor;
 
 namespace PadManager
 {

@@ -12,6 +12,7 @@ using System.Drawing.Imaging;
 using System.Resources;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
+using SytaTor;
 
 namespace PadManager
 {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Cryptography;
+using SytaTor;
 namespace PadManager
 {
     public partial class PadSetting : Form

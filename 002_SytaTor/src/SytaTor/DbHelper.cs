@@ -7,7 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using System.Data;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Drawing;
 using SytaTor.Properties;
 
@@ -19,7 +19,7 @@ namespace SytaTor
     /// </summary>
     class DbHelper
     {
-        public static String sql_conn_str = "Data Source=file\\menu.db3;Pooling=true"; //local
+        public static String sql_conn_str = "Data Source=file/menu.db3;Pooling=true"; //local (native SQLite needs /)
         /// <summary>
         /// A single connection is shared by all helpers. Callers must not close or dispose it,
         /// because getConn reopens it only when it is not already open.

@@ -4,8 +4,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Media;
+using PadManager;
 namespace SytaTor
 {
     /// <summary>

@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Media;
+using PadManager;
 namespace SytaTor
 {
     /// <summary>

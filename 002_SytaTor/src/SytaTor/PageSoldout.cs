@@ -4,6 +4,7 @@ namespace SytaTor
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
+    using PadManager;
 
     /// <summary>
     /// Panel listing menu items marked sold out. gDt backs the grid, and its rows are what SaveToDb

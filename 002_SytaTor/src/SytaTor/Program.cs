@@ -1,0 +1,28 @@
+using System;
+using System.Windows.Forms;
+
+namespace SytaTor
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点：打开类名为第一个参数的窗体。
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            Form form;
+            switch (args.Length > 0 ? args[0] : "itemManage")
+            {
+                case "itemManage": form = new itemManage(); break;
+                case "itemCondiment": form = new itemCondiment(); break;
+                case "ingredients": form = new ingredients(); break;
+                default: return;
+            }
+            Application.Run(form);
+        }
+    }
+}
