@@ -772,8 +772,8 @@ namespace SytaTor
                     {
                         // If this changes the selection, SelectedIndexChanged already runs
                         // ChangePageStyle. The explicit call below covers a style that did not
-                        // change.
-                        comboBox_pagestyle.SelectedValue = dt.Rows[0]["page_style"].ToString();
+                        // change. The list's Ids are int: Mono finds no item for the text "4".
+                        comboBox_pagestyle.SelectedValue = DbHelper.Convert2Int(dt.Rows[0]["page_style"].ToString());
                         textBox_remark.Text = dt.Rows[0]["remarks"].ToString();
                     }
                     ChangePageStyle();

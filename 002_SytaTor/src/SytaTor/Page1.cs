@@ -255,8 +255,11 @@ namespace SytaTor
                     label9.Hide();
 
 
-                    //保存到item
+                    //保存到item: only the file name is stored and read back from ./file/image, so a
+                    // picture chosen elsewhere is copied there.
                     string strFilename = Path.GetFileName(pictureBox2.ImageLocation);
+                    if (Path.GetFullPath(pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + strFilename))
+                        File.Copy(pictureBox2.ImageLocation, "./file/image/" + strFilename, true);
 
                     if (gItemListId[0] != "")
                     {
