@@ -25,6 +25,7 @@ namespace SytaTor
         /// because getConn reopens it only when it is not already open.
         /// </summary>
         public static SQLiteConnection gConn = new SQLiteConnection(sql_conn_str);
+        public static bool b_chainStore = false; // chain-store (HQ) mode, read by PadManager.PadSetting
 
         #region 获取数据连接
 

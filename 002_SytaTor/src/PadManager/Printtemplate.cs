@@ -1,0 +1,19 @@
+// Placeholder: Printtemplate is the editor of another version of PadSetting. This window builds it only for a
+// tree entry it never creates (see PadSetting.ChangeSelect), so the editor cannot be reached here;
+// it holds only the members PadSetting uses.
+using System.Windows.Forms;
+
+namespace PadManager
+{
+    public class Printtemplate : UserControl
+    {
+        public Printtemplate()
+        {
+        }
+
+        public int SaveToDb()
+        {
+            return 1;
+        }
+    }
+}
