@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PadManager;
@@ -62,6 +63,24 @@ public class PadSettingTests : System.IDisposable
         {
             Assert.True(Chinese(Select(third, "inventory_settings")).Checked);
             Assert.True(English(Select(third, "cardreader_settings")).Checked);
+        }
+    }
+
+    [Fact]
+    public void Save_RebuildsThePackage_WithTheSavedChoice()
+    {
+        File.Delete("file/res.zip");
+        English(Select(form, "inventory_settings")).Checked = true;
+        Assert.Empty(Dialogs.Run(() => Ui.Get<Button>(form, "button_save").PerformClick()));
+        string db = Path.Combine(Path.GetTempPath(), "sytator-padsetting-menu.db3");
+        using (ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ICSharpCode.SharpZipLib.Zip.ZipFile("file/res.zip"))
+        using (Stream s = zip.GetInputStream(zip.GetEntry("menu.db3")))
+        using (FileStream o = File.Create(db))
+            s.CopyTo(o);
+        using (var c = new System.Data.SQLite.SQLiteConnection("Data Source=" + db))
+        {
+            c.Open();
+            Assert.Equal("en-US", new System.Data.SQLite.SQLiteCommand("select macros_value from macros where macros_name='PAD_LANGUAGE'", c).ExecuteScalar());
         }
     }
 

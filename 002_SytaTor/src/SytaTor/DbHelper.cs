@@ -26,7 +26,6 @@ namespace SytaTor
         /// </summary>
         public static SQLiteConnection gConn = new SQLiteConnection(sql_conn_str);
         public static bool b_chainStore = false; // chain-store (HQ) mode, read by PadManager.PadSetting
-        public static void UpdateZipRes(object x) { } // TEMPORARY until issue 5 lands: drop on merge
 
         #region 获取数据连接
 
