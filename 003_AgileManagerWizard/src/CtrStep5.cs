@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using AgileManager.Wizard.Properties;
+using SytaTor;
 
 namespace AgileManager.Wizard
 {
@@ -26,8 +27,8 @@ namespace AgileManager.Wizard
             label_id.Text = Resources.step5_id;
             label_pwd.Text = Resources.step5_pwd;
             label_pwd_re.Text = Resources.step5_pwd_re;
-            tb_pwd.KeyPress += DBUtility.textBox_int_KeyPress;
-            tb_pwd_re.KeyPress += DBUtility.textBox_int_KeyPress;
+            tb_pwd.KeyPress += DbHelper.textBox_int_KeyPress;
+            tb_pwd_re.KeyPress += DbHelper.textBox_int_KeyPress;
             ActiveControl = label1;
         }
         #region IStep 成员
@@ -39,7 +40,7 @@ namespace AgileManager.Wizard
         public void Submitting()
         {
             string str_id, pwd;
-            DBUtility.GetUser(out str_id, out pwd);
+            DbHelper.GetUser(out str_id, out pwd);
             lb_id.Text = str_id;
             tb_pwd.Text = pwd;
         }
@@ -57,7 +58,7 @@ namespace AgileManager.Wizard
                 return false;
             }
             // Saved only when SetUser returns 0; any other result makes the step report failure.
-            return DBUtility.SetUser(str_id, str_pwd) == 0;
+            return DbHelper.SetUser(str_id, str_pwd) == 0;
         }
         #endregion
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
+using SytaTor;
 
 namespace AgileManager.Wizard
 {
