@@ -397,10 +397,6 @@ namespace SytaTor
             sql_str = "DSN=agile_pos";
             mysqlConnection = new OdbcConnection(sql_str);
             sqlLiteConnection = DbHelper.getConn();
-            // The ODBC data source must be configured on this machine. The connection is opened
-            // before the transaction starts, so a failure here leaves the local file unchanged.
-            mysqlConnection.Open();
-
             OdbcCommand mysqlCommand = new OdbcCommand();
             mysqlCommand.Connection = mysqlConnection;
             SQLiteCommand sqlLiteCommand = new SQLiteCommand();
@@ -413,6 +409,9 @@ namespace SytaTor
 
             try
             {
+                // The ODBC data source must be configured on this machine. A failure to open it lands in
+                // the catch below, before anything is written, so the local file stays unchanged.
+                mysqlConnection.Open();
                 #region menu_item表
                 // Unlike the tables below, menu_item is not dropped. Rows are upserted by
                 // menu_item_id, so local columns that are not listed here, such as slu_id on
@@ -842,6 +841,62 @@ namespace SytaTor
             }
             // Reached on both success and failure, so the progress window always closes.
             sp.Dispose();
+        }
+        #endregion
+
+        #region 登录账号 (POS服务器)
+        /// <summary>
+        /// Reads the login account and its password from the POS server's database (DSN agile_pos, as Synchnise);
+        /// both stay empty, after a warning, when it cannot be read.
+        /// </summary>
+        public static void GetUser(out string id, out string pwd)
+        {
+            id = "";
+            pwd = "";
+            try
+            {
+                using (OdbcConnection conn = new OdbcConnection("DSN=agile_pos"))
+                {
+                    conn.Open();
+                    OdbcCommand cmd = new OdbcCommand("select account_id,account_pwd from account order by account_id", conn);
+                    OdbcDataReader read = cmd.ExecuteReader();
+                    if (read.Read())
+                    {
+                        id = read[0].ToString();
+                        pwd = read[1].ToString();
+                    }
+                    read.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// Saves the account's password in the POS server's database. As ExecuteSQL: 0 when saved, -1 (after a
+        /// warning) when it failed.
+        /// </summary>
+        public static int SetUser(string id, string pwd)
+        {
+            try
+            {
+                using (OdbcConnection conn = new OdbcConnection("DSN=agile_pos"))
+                {
+                    conn.Open();
+                    OdbcCommand cmd = new OdbcCommand("update account set account_pwd=? where account_id=?", conn);
+                    cmd.Parameters.AddWithValue("@account_pwd", pwd);
+                    cmd.Parameters.AddWithValue("@account_id", id);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return -1;
+            }
+            return 0;
         }
         #endregion
     }

@@ -20,6 +20,7 @@ namespace SytaTor
                 case "itemManage": form = new itemManage(); break;
                 case "itemCondiment": form = new itemCondiment(); break;
                 case "ingredients": form = new ingredients(); break;
+                case "sync": DbHelper.Synchnise(); return;
                 default: return;
             }
             Application.Run(form);
