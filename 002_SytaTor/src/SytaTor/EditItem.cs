@@ -112,7 +112,7 @@ namespace SytaTor
                 // condiment value failed.
                 try
                 {
-                    comboBox_require_condiment.SelectedValue = Convert.ToInt16(tb.Rows[0]["condiment"].ToString());
+                    comboBox_require_condiment.SelectedValue = Convert.ToInt32(tb.Rows[0]["condiment"].ToString());
                     string strCourseType = tb.Rows[0]["course_item_type"].ToString();
                     comboBox1.SelectedIndex = Convert.ToInt16(strCourseType);
                 }
@@ -218,10 +218,12 @@ namespace SytaTor
             strSql += " nlu='" + Esc(textBox_nlu.Text) + "',";
             strSql += " hot='" + Esc(comboBox_hot.Text) + "',";
             strSql += " recommend='" + Esc(comboBox_recommend.Text) + "',";
-            // Only the file name is stored, and loading resolves it under ./file/image. With no
-            // picture loaded, ImageLocation is null, GetFileName returns null and Esc stores an
-            // empty string.
+            // Only the file name is stored, and loading resolves it under ./file/image, so a picture
+            // chosen elsewhere is copied there. With no picture loaded, ImageLocation is null,
+            // GetFileName returns null and Esc stores an empty string.
             string imagename = Path.GetFileName(pictureBox2.ImageLocation);
+            if (imagename != null && Path.GetFullPath(pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + imagename))
+                File.Copy(pictureBox2.ImageLocation, "./file/image/" + imagename, true);
             strSql += " picture='" + Esc(imagename) + "',";
             // With no group selected, condiment is written as '0'.
             if (comboBox_require_condiment.SelectedValue != null)

@@ -1240,7 +1240,7 @@ namespace SytaTor
                     // course type, leaving it at -1.
                     try
                     {
-                        this.comboBox_require_condiment.SelectedValue = Convert.ToInt16(tmpDT.Rows[0]["condiment"].ToString());
+                        this.comboBox_require_condiment.SelectedValue = Convert.ToInt32(tmpDT.Rows[0]["condiment"].ToString());
                         string coursetype = tmpDT.Rows[0]["course_item_type"].ToString();
                         // course_item_type is stored as the index into comboBox1's four items.
                         // saveToTable writes the index back, or null when nothing is selected.
@@ -1556,9 +1556,11 @@ namespace SytaTor
                 strSql += " nlu='" + DbHelper.DbFormatStr(textBox_nlu.Text) + "',";
                 strSql += " hot='"+DbHelper.DbFormatStr(comboBox_hot.Text)+"',";
                 strSql += " recommend='" + DbHelper.DbFormatStr(comboBox_recommend.Text) + "',";
-                // Only the file name of the loaded picture is stored, even when it was picked from
-                // another folder. It is later reloaded from ./file/image.
+                // Only the file name of the loaded picture is stored. It is later reloaded from
+                // ./file/image, so a picture picked from another folder is copied there.
                 string imagepath = System.IO.Path.GetFileName(pictureBox2.ImageLocation);
+                if (imagepath != null && Path.GetFullPath(pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + imagepath))
+                    File.Copy(pictureBox2.ImageLocation, "./file/image/" + imagepath, true);
                 strSql += " picture='" + DbHelper.DbFormatStr(imagepath ?? "") + "',";
                 if (comboBox_require_condiment.SelectedValue != null)
                     strSql += " condiment='" + comboBox_require_condiment.SelectedValue + "',";
