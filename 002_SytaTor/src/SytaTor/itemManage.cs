@@ -1203,7 +1203,7 @@ namespace SytaTor
 				{
 					// page_style is matched by value, not by list position, because the combo rows
 					// are not in id order.
-					this.comboBox_pagestyle.SelectedValue = tmpDT.Rows[0]["page_style"].ToString();
+					this.comboBox_pagestyle.SelectedValue = DbHelper.Convert2Int(tmpDT.Rows[0]["page_style"].ToString());
 					this.textBox_remark.Text=tmpDT.Rows[0]["remarks"].ToString();
 				}			
 
@@ -1854,7 +1854,7 @@ namespace SytaTor
                 // First pass: from tn's position to the end of the tree. After the starting page
                 // and group, the inner loops restart at 0.
                 int startCourses = oldCourses;
-                int startItems = oldItems + 1;
+                int startItems = tn.Level == 2 ? oldItems + 1 : 0;
                 for (int i = oldSlus; i < treeView1.Nodes.Count; i++)
                 {
                     for (int j = startCourses; j < treeView1.Nodes[i].Nodes.Count; j++)
