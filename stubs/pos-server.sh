@@ -34,4 +34,4 @@ pos_server_stop() {
   unset POS_SERVER_DIR
 }
 
-[ "${1:-}" = start ] && pos_server_start
+if [ "${1:-}" = start ]; then pos_server_start; fi
