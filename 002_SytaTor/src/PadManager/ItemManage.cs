@@ -225,6 +225,11 @@ namespace PadManager
                 strSql = strSql + ")";
                 DbHelper.ExecuteSQL(strSql);
             }
+            else if (this.curNode.Name == "-1")
+            {
+                // The system node shows the featured-dish list, whose order is saved here.
+                gPageItemOrder.SaveToDb();
+            }
             else if (this.curNode.Level == 1)
             {
                 // A level-1 node under the system node ("-1") keeps no name or time window here;

@@ -44,6 +44,9 @@ namespace PadManager {
             dgv.TabIndex = 1;
             dgv.CellMouseDown += new DataGridViewCellMouseEventHandler(dgv_CellMouseDown);
             dgv.SelectionChanged += new System.EventHandler(dgv_SelectionChanged);
+            dgv.CellMouseMove += new DataGridViewCellMouseEventHandler(dgv_CellMouseMove);
+            dgv.DragEnter += new DragEventHandler(dgv_DragEnter);
+            dgv.DragDrop += new DragEventHandler(dgv_DragDrop);
             button_del.Location = new System.Drawing.Point(451, 42);
             button_del.Name = "button_del";
             button_del.Size = new System.Drawing.Size(75, 23);

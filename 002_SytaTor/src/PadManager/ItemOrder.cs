@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SQLite;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -82,8 +83,19 @@ namespace PadManager
 
         }
 
+        /// <summary>
+        /// 按表格顺序（已删除的行不算）写 slu_priority：第一行最大，ShowItem 的 order by slu_priority desc 读回同样顺序
+        /// </summary>
         public void SaveToDb()
         {
+            DataView view = gDt.DefaultView;
+            for (int i = 0; i < view.Count; i++)
+            {
+                SQLiteCommand cmd = new SQLiteCommand("update menu_item set slu_priority=@p where menu_item_id=@id", DbHelper.getConn());
+                cmd.Parameters.AddWithValue("@p", view.Count - i);
+                cmd.Parameters.AddWithValue("@id", view[i][0]);
+                cmd.ExecuteNonQuery();
+            }
         }
 
         private void dgv_SelectionChanged(object sender, EventArgs e)

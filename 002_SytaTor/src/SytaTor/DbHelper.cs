@@ -359,6 +359,35 @@ namespace SytaTor
         }
         #endregion
 
+        #region 打包平板下载的资源
+        /// <summary>
+        /// 把菜单文件 file/menu.db3 和 file/image 下的图片打成一个 zip（menu.db3、image/...），供平板下载。
+        /// zipFile 为 null 时写 file/res.zip
+        /// </summary>
+        public static void UpdateZipRes(string zipFile)
+        {
+            if (zipFile == null) zipFile = "file/res.zip";
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(zipFile)))
+            {
+                AddZipEntry(zip, "file/menu.db3", "menu.db3");
+                if (Directory.Exists("file/image"))
+                {
+                    foreach (string f in Directory.GetFiles("file/image"))
+                        AddZipEntry(zip, f, "image/" + Path.GetFileName(f));
+                }
+            }
+        }
+
+        private static void AddZipEntry(ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip, string file, string name)
+        {
+            zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(name) { DateTime = File.GetLastWriteTime(file) });
+            // The menu file stays open on the shared connection, so it is read with shared access.
+            using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                fs.CopyTo(zip);
+            zip.CloseEntry();
+        }
+        #endregion
+
         #region 数据库同步程序
         public static void Synchnise()
         {

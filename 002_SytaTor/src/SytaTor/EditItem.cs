@@ -175,6 +175,22 @@ namespace SytaTor
         }
 
         /// <summary>
+        /// 新增菜品：在小类 sluId 下插入一行新菜品并显示，保存时再写入其余内容
+        /// </summary>
+        public void AddItem(string sluId)
+        {
+            int newId = DbHelper.getId("menu_item", "menu_item_id", 0);
+            if (newId == -1) return;
+            SQLiteCommand cmd = new SQLiteCommand("insert into menu_item(menu_item_id,menu_item_name,slu,slu_id,condiment,item_type,disable,show_type)"
+                + " values(@id,@name,@slu,0,0,0,0,0)", DbHelper.getConn());
+            cmd.Parameters.AddWithValue("@id", newId);
+            cmd.Parameters.AddWithValue("@name", Properties.Resources.str_new_node);
+            cmd.Parameters.AddWithValue("@slu", sluId);
+            cmd.ExecuteNonQuery();
+            ShowItemInfo(newId.ToString());
+        }
+
+        /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
         private static string Esc(string value)
