@@ -26,7 +26,7 @@ namespace PadManager
             gOwner = owner;
             InitializeComponent();
             button_edit.Text = SytaTor.Properties.Resources.page1_edititem;
-            button_del.Text = Properties.Resources.im_delete;
+            button_del.Text = Properties.Resources.im_delete.Trim();
         }
 
         /// <summary>
@@ -72,18 +72,23 @@ namespace PadManager
             button_edit = new Button();
             button_del = new Button();
             SuspendLayout();
+            pictureBox1.Name = "pictureBox1";
             pictureBox1.Location = new Point(10, 10);
             pictureBox1.Size = new Size(192, 108);
             pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
             pictureBox1.BorderStyle = BorderStyle.FixedSingle;
             label_name.AutoSize = true;
             label_name.Font = new Font("微软雅黑", 10.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            label_name.Name = "label_name";
             label_name.Location = new Point(220, 15);
             label_price.AutoSize = true;
+            label_price.Name = "label_price";
             label_price.Location = new Point(220, 50);
+            button_edit.Name = "button_edit";
             button_edit.Location = new Point(400, 90);
             button_edit.Size = new Size(90, 28);
             button_edit.Click += new EventHandler(button_edit_Click);
+            button_del.Name = "button_del";
             button_del.Location = new Point(500, 90);
             button_del.Size = new Size(90, 28);
             button_del.Click += new EventHandler(button_del_Click);

@@ -15,8 +15,9 @@ namespace SytaTor
             Application.SetCompatibleTextRenderingDefault(false);
 
             Form form;
-            switch (args.Length > 0 ? args[0] : "itemManage")
+            switch (args.Length > 0 ? args[0] : "PadManager.ItemManage")
             {
+                case "PadManager.ItemManage": case "ItemManage": form = new PadManager.ItemManage(); break;
                 case "itemManage": form = new itemManage(); break;
                 case "itemCondiment": form = new itemCondiment(); break;
                 case "ingredients": form = new ingredients(); break;
