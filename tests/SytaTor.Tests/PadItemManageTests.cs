@@ -191,8 +191,9 @@ public class PadItemManageTests
             dgv.Rows[2].Selected = true;
             Ui.Get<Button>(order, "button_del").PerformClick();
             Ui.Get<Button>(f, "button_save").PerformClick();
+            Assert.Equal("---" + R.newitem_systree, Node(f, "-1").Text);
         }
-        Assert.Equal("0", MenuDb.Str("select show_type from menu_item where menu_item_id=103"));
+        Assert.Equal("0|", MenuDb.Str("select show_type||'|'||coalesce(slu_priority,'') from menu_item where menu_item_id=103"));
         using (ItemManage f = Open())
         {
             DataGridView dgv = Ui.Get<DataGridView>(Ui.Field<ItemOrder>(f, "gPageItemOrder"), "dgv");

@@ -228,8 +228,10 @@ namespace PadManager
             }
             else if (this.curNode.Name == "-1")
             {
-                // The system node shows the featured-dish list, whose order is saved here.
+                // The system node shows the featured-dish list, whose order is saved here; its
+                // "---" label is not an "id-name" label, so the check below must not rewrite it.
                 gPageItemOrder.SaveToDb();
+                return result;
             }
             else if (this.curNode.Level == 1)
             {

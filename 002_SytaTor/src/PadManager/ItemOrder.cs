@@ -85,16 +85,15 @@ namespace PadManager
         }
 
         /// <summary>
-        /// 按表格顺序（已删除的行不算）写 slu_priority：第一行最大，ShowItem 的 order by slu_priority desc 读回同样顺序
+        /// 按表格里的顺序写 slu_priority：第一行最大，ShowItem 的 order by slu_priority desc 读回同样顺序
         /// </summary>
         public void SaveToDb()
         {
-            DataView view = gDt.DefaultView;
-            for (int i = 0; i < view.Count; i++)
+            for (int i = 0; i < dgv.Rows.Count; i++)
             {
                 SQLiteCommand cmd = new SQLiteCommand("update menu_item set slu_priority=@p where menu_item_id=@id", DbHelper.getConn());
-                cmd.Parameters.AddWithValue("@p", view.Count - i);
-                cmd.Parameters.AddWithValue("@id", view[i][0]);
+                cmd.Parameters.AddWithValue("@p", dgv.Rows.Count - i);
+                cmd.Parameters.AddWithValue("@id", dgv.Rows[i].Cells[0].Value);
                 cmd.ExecuteNonQuery();
             }
         }
@@ -126,8 +125,9 @@ namespace PadManager
 
         private void dgv_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // A drag starts only from the row header with a single left press.
-            if (e.Clicks < 2 && e.Button == MouseButtons.Left && e.ColumnIndex == -1 && e.RowIndex > -1)
+            // A drag starts from a row (its header or a cell: Mono raises no CellMouseMove over the
+            // row header) with a single left press.
+            if (e.Clicks < 2 && e.Button == MouseButtons.Left && e.RowIndex > -1)
             {
                  dgv.DoDragDrop(dgv.Rows[e.RowIndex], DragDropEffects.Move);
             }
