@@ -181,8 +181,7 @@ namespace SytaTor
         {
             int newId = DbHelper.getId("menu_item", "menu_item_id", 0);
             if (newId == -1) return;
-            SQLiteCommand cmd = new SQLiteCommand("insert into menu_item(menu_item_id,menu_item_name,slu,slu_id,condiment,item_type,disable,show_type)"
-                + " values(@id,@name,@slu,0,0,0,0,0)", DbHelper.getConn());
+            SQLiteCommand cmd = new SQLiteCommand("insert into menu_item(menu_item_id,menu_item_name,slu) values(@id,@name,@slu)", DbHelper.getConn());
             cmd.Parameters.AddWithValue("@id", newId);
             cmd.Parameters.AddWithValue("@name", Properties.Resources.str_new_node);
             cmd.Parameters.AddWithValue("@slu", sluId);
