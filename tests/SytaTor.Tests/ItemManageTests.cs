@@ -77,15 +77,19 @@ public class ItemManageTests : System.IDisposable
         Ui.Get<Button>(form, "button_query").PerformClick();
         Assert.Same(Node("2/201/301"), Tree.SelectedNode);
 
+        ToolStripMenuItem move = Ui.Field<ToolStripMenuItem>(form, "ToolStripMenuItem_move");
         Assert.Empty(Dialogs.Run(() =>
         {
             Ui.Call(form, "contextMenuOfTv_Opening", new CancelEventArgs());
-            ToolStripMenuItem move = Ui.Field<ToolStripMenuItem>(form, "ToolStripMenuItem_move");
             ((ToolStripMenuItem)move.DropDownItems["1"]).DropDownItems["0"].PerformClick();
         }));
         Assert.Equal("0", MenuDb.Str("select slu_id from menu_item where menu_item_id=301"));
         Assert.NotNull(Node("1/0/301"));
         Assert.Equal(new[] { "302-鱼香肉丝" }, Node("2/201").Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+        // The next right-click, on empty space, opens the menu without a dish to move.
+        Ui.Call(form, "contextMenuOfTv_Opening", new CancelEventArgs());
+        Assert.False(move.Visible);
     }
 
     [Fact]

@@ -2183,7 +2183,7 @@ namespace SytaTor
         {
             // "Move to" is shown only when the current node is an item.
             this.ToolStripMenuItem_move.Visible = false;
-            if (curNode.Level != 2)
+            if (curNode == null || curNode.Level != 2)
                 return;
             this.ToolStripMenuItem_move.Visible = true;
             ChangePage();
