@@ -1203,7 +1203,7 @@ namespace SytaTor
 				{
 					// page_style is matched by value, not by list position, because the combo rows
 					// are not in id order.
-					this.comboBox_pagestyle.SelectedValue = tmpDT.Rows[0]["page_style"].ToString();
+					this.comboBox_pagestyle.SelectedValue = DbHelper.Convert2Int(tmpDT.Rows[0]["page_style"].ToString());
 					this.textBox_remark.Text=tmpDT.Rows[0]["remarks"].ToString();
 				}			
 
@@ -1240,7 +1240,7 @@ namespace SytaTor
                     // course type, leaving it at -1.
                     try
                     {
-                        this.comboBox_require_condiment.SelectedValue = Convert.ToInt16(tmpDT.Rows[0]["condiment"].ToString());
+                        this.comboBox_require_condiment.SelectedValue = Convert.ToInt32(tmpDT.Rows[0]["condiment"].ToString());
                         string coursetype = tmpDT.Rows[0]["course_item_type"].ToString();
                         // course_item_type is stored as the index into comboBox1's four items.
                         // saveToTable writes the index back, or null when nothing is selected.
@@ -1556,9 +1556,11 @@ namespace SytaTor
                 strSql += " nlu='" + DbHelper.DbFormatStr(textBox_nlu.Text) + "',";
                 strSql += " hot='"+DbHelper.DbFormatStr(comboBox_hot.Text)+"',";
                 strSql += " recommend='" + DbHelper.DbFormatStr(comboBox_recommend.Text) + "',";
-                // Only the file name of the loaded picture is stored, even when it was picked from
-                // another folder. It is later reloaded from ./file/image.
+                // Only the file name of the loaded picture is stored. It is later reloaded from
+                // ./file/image, so a picture picked from another folder is copied there.
                 string imagepath = System.IO.Path.GetFileName(pictureBox2.ImageLocation);
+                if (imagepath != null && Path.GetFullPath(pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + imagepath))
+                    File.Copy(pictureBox2.ImageLocation, "./file/image/" + imagepath, true);
                 strSql += " picture='" + DbHelper.DbFormatStr(imagepath ?? "") + "',";
                 if (comboBox_require_condiment.SelectedValue != null)
                     strSql += " condiment='" + comboBox_require_condiment.SelectedValue + "',";
@@ -1852,7 +1854,7 @@ namespace SytaTor
                 // First pass: from tn's position to the end of the tree. After the starting page
                 // and group, the inner loops restart at 0.
                 int startCourses = oldCourses;
-                int startItems = oldItems + 1;
+                int startItems = tn.Level == 2 ? oldItems + 1 : 0;
                 for (int i = oldSlus; i < treeView1.Nodes.Count; i++)
                 {
                     for (int j = startCourses; j < treeView1.Nodes[i].Nodes.Count; j++)
@@ -2181,7 +2183,7 @@ namespace SytaTor
         {
             // "Move to" is shown only when the current node is an item.
             this.ToolStripMenuItem_move.Visible = false;
-            if (curNode.Level != 2)
+            if (curNode == null || curNode.Level != 2)
                 return;
             this.ToolStripMenuItem_move.Visible = true;
             ChangePage();
