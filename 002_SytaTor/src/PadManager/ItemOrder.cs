@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.SQLite;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -83,8 +84,18 @@ namespace PadManager
 
         }
 
+        /// <summary>
+        /// 按表格里的顺序写 slu_priority：第一行最大，ShowItem 的 order by slu_priority desc 读回同样顺序
+        /// </summary>
         public void SaveToDb()
         {
+            for (int i = 0; i < dgv.Rows.Count; i++)
+            {
+                SQLiteCommand cmd = new SQLiteCommand("update menu_item set slu_priority=@p where menu_item_id=@id", DbHelper.getConn());
+                cmd.Parameters.AddWithValue("@p", dgv.Rows.Count - i);
+                cmd.Parameters.AddWithValue("@id", dgv.Rows[i].Cells[0].Value);
+                cmd.ExecuteNonQuery();
+            }
         }
 
         private void dgv_SelectionChanged(object sender, EventArgs e)
@@ -114,8 +125,9 @@ namespace PadManager
 
         private void dgv_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // A drag starts only from the row header with a single left press.
-            if (e.Clicks < 2 && e.Button == MouseButtons.Left && e.ColumnIndex == -1 && e.RowIndex > -1)
+            // A drag starts from a row (its header or a cell: Mono raises no CellMouseMove over the
+            // row header) with a single left press.
+            if (e.Clicks < 2 && e.Button == MouseButtons.Left && e.RowIndex > -1)
             {
                  dgv.DoDragDrop(dgv.Rows[e.RowIndex], DragDropEffects.Move);
             }

@@ -112,7 +112,7 @@ namespace SytaTor
                 // condiment value failed.
                 try
                 {
-                    comboBox_require_condiment.SelectedValue = Convert.ToInt16(tb.Rows[0]["condiment"].ToString());
+                    comboBox_require_condiment.SelectedValue = Convert.ToInt32(tb.Rows[0]["condiment"].ToString());
                     string strCourseType = tb.Rows[0]["course_item_type"].ToString();
                     comboBox1.SelectedIndex = Convert.ToInt16(strCourseType);
                 }
@@ -175,6 +175,21 @@ namespace SytaTor
         }
 
         /// <summary>
+        /// 新增菜品：在小类 sluId 下插入一行新菜品并显示，保存时再写入其余内容
+        /// </summary>
+        public void AddItem(string sluId)
+        {
+            int newId = DbHelper.getId("menu_item", "menu_item_id", 0);
+            if (newId == -1) return;
+            SQLiteCommand cmd = new SQLiteCommand("insert into menu_item(menu_item_id,menu_item_name,slu) values(@id,@name,@slu)", DbHelper.getConn());
+            cmd.Parameters.AddWithValue("@id", newId);
+            cmd.Parameters.AddWithValue("@name", Properties.Resources.str_new_node);
+            cmd.Parameters.AddWithValue("@slu", sluId);
+            cmd.ExecuteNonQuery();
+            ShowItemInfo(newId.ToString());
+        }
+
+        /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
         private static string Esc(string value)
@@ -218,10 +233,12 @@ namespace SytaTor
             strSql += " nlu='" + Esc(textBox_nlu.Text) + "',";
             strSql += " hot='" + Esc(comboBox_hot.Text) + "',";
             strSql += " recommend='" + Esc(comboBox_recommend.Text) + "',";
-            // Only the file name is stored, and loading resolves it under ./file/image. With no
-            // picture loaded, ImageLocation is null, GetFileName returns null and Esc stores an
-            // empty string.
+            // Only the file name is stored, and loading resolves it under ./file/image, so a picture
+            // chosen elsewhere is copied there. With no picture loaded, ImageLocation is null,
+            // GetFileName returns null and Esc stores an empty string.
             string imagename = Path.GetFileName(pictureBox2.ImageLocation);
+            if (imagename != null && Path.GetFullPath(pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + imagename))
+                File.Copy(pictureBox2.ImageLocation, "./file/image/" + imagename, true);
             strSql += " picture='" + Esc(imagename) + "',";
             // With no group selected, condiment is written as '0'.
             if (comboBox_require_condiment.SelectedValue != null)
