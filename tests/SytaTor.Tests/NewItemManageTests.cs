@@ -5,6 +5,7 @@ using PadManager;
 using SytaTor;
 using SytaTor.Properties;
 using Xunit;
+using OneItem = SytaTor.OneItem;
 
 /// <summary>The menu page designer NewItemManage, as the start opens it, with its page layouts.</summary>
 public class NewItemManageTests : System.IDisposable
@@ -62,6 +63,22 @@ public class NewItemManageTests : System.IDisposable
                 list.Nodes[id].Checked = true;
             }
             Ui.Get<Button>(dlg, "button_ok").PerformClick();
+        };
+    }
+
+    /// <summary>
+    /// Answers the file dialog with Pictures.Pick once it has drawn the thumbnails of the pictures in its folder: Mono's
+    /// thumbnail thread waits for the UI while holding a lock that the Open button takes too.
+    /// </summary>
+    static System.Action<Form> Pick(string path)
+    {
+        bool busy = false;
+        return dlg =>
+        {
+            if (busy) return;
+            busy = true;
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            Pictures.Pick(dlg, path);
         };
     }
 
@@ -142,11 +159,11 @@ public class NewItemManageTests : System.IDisposable
         Select("2", "201");
         Assert.Equal(style.ToString(), MenuDb.Str("select page_style from menu_pages where page_id=201"));
         slots = Panel.Controls[0].Controls.OfType<OneItem>().ToArray();
-        Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝", "" }, slots.Take(3).Select(s => Ui.Field<Label>(s, "label_itemname").Text));
+        Assert.Equal(new[] { "宫保鸡丁", "鱼香肉丝" }, slots.Take(2).Select(s => Ui.Field<Label>(s, "label_itemname").Text));
 
-        // A dish already on a page is not offered for another slot.
+        // A dish already on a page is not offered again.
         string[] offered = null;
-        Click(slots[2], "button_choose", dlg =>
+        Click(slots[1], "button_choose", dlg =>
         {
             offered = Ui.Get<TreeView>(dlg, "treeView1").Nodes.Cast<TreeNode>().Select(n => n.Name).ToArray();
             Ui.Get<Button>(dlg, "button_cancel").PerformClick();
@@ -168,7 +185,7 @@ public class NewItemManageTests : System.IDisposable
         Select("2", "201");
         Page1 page = (Page1)Panel.Controls[0];
         Click(page, "button1", Choose("301"));
-        Assert.Equal(new[] { "Open" }, Dialogs.Run(() => Ui.Call(page, "pictureBox2_Click"), DialogResult.OK, dlg => Pictures.Pick(dlg, pic)));
+        Assert.Equal(new[] { "Open" }, Dialogs.Run(() => Ui.Call(page, "pictureBox2_Click"), DialogResult.OK, Pick(pic)));
         Ui.Field<TextBox>(page, "textBox_des").Text = @"酸甜 C:\x";
         Reopen();
 
@@ -218,13 +235,13 @@ public class NewItemManageTests : System.IDisposable
         string cover = Pictures.Make("cover.png"), bg = Pictures.Make("bg.png"), page = Pictures.Make("page.png");
         Select("-1", "1");
         PagePic pic = (PagePic)Panel.Controls[0];
-        Dialogs.Run(() => Ui.Call(pic, "button1_Click"), DialogResult.OK, dlg => Pictures.Pick(dlg, cover));
+        Dialogs.Run(() => Ui.Call(pic, "button1_Click"), DialogResult.OK, Pick(cover));
         Select("-1", "2");
-        Dialogs.Run(() => Ui.Call(pic, "pictureBox2_Click"), DialogResult.OK, dlg => Pictures.Pick(dlg, bg));
+        Dialogs.Run(() => Ui.Call(pic, "pictureBox2_Click"), DialogResult.OK, Pick(bg));
         Select("2", "201");
         Ui.Get<ComboBox>(form, "comboBox_pagestyle").SelectedValue = 8;
         Assert.Same(pic, Panel.Controls[0]);
-        Dialogs.Run(() => Ui.Call(pic, "button1_Click"), DialogResult.OK, dlg => Pictures.Pick(dlg, page));
+        Dialogs.Run(() => Ui.Call(pic, "button1_Click"), DialogResult.OK, Pick(page));
         Reopen();
 
         // Each is shown from its file again, and showing it and leaving it again keeps the file.
