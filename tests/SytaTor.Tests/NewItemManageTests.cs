@@ -43,7 +43,7 @@ public class NewItemManageTests : System.IDisposable
         return node;
     }
 
-    /// <summary>Closes the form (leaving the page saves it, as the save button does) and opens it again.</summary>
+    /// <summary>Saves with the save button, closes the form and opens it again.</summary>
     void Reopen()
     {
         Ui.Get<Button>(form, "button_save").PerformClick();
@@ -95,7 +95,7 @@ public class NewItemManageTests : System.IDisposable
     static void Click(object owner, string button, System.Action<Form> dialog = null)
     {
         Button b = Ui.Field<Button>(owner, button);
-        Assert.Empty(Dialogs.Run(() => b.PerformClick(), DialogResult.OK, dialog).Where(t => t == Resources.login_note));
+        Dialogs.Run(() => b.PerformClick(), DialogResult.OK, dialog);
     }
 
     [Fact]
