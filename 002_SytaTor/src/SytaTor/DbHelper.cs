@@ -360,6 +360,19 @@ namespace SytaTor
         }
         #endregion
 
+        #region 图片
+        /// <summary>
+        /// 菜品等的图片只保存文件名，读取时从 ./file/image 取，所以别处选的图片先复制到那里。返回文件名（没有图片时为 null）
+        /// </summary>
+        public static string CopyToImageFolder(string location)
+        {
+            string name = Path.GetFileName(location);
+            if (name != null && Path.GetFullPath(location) != Path.GetFullPath("./file/image/" + name))
+                File.Copy(location, "./file/image/" + name, true);
+            return name;
+        }
+        #endregion
+
         #region 打包平板下载的资源
         /// <summary>
         /// 把菜单文件 file/menu.db3 和 file/image 下的图片打成一个 zip（menu.db3、image/...），供平板下载。

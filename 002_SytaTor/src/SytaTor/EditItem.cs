@@ -236,9 +236,7 @@ namespace SytaTor
             // Only the file name is stored, and loading resolves it under ./file/image, so a picture
             // chosen elsewhere is copied there. With no picture loaded, ImageLocation is null,
             // GetFileName returns null and Esc stores an empty string.
-            string imagename = Path.GetFileName(pictureBox2.ImageLocation);
-            if (imagename != null && Path.GetFullPath(pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + imagename))
-                File.Copy(pictureBox2.ImageLocation, "./file/image/" + imagename, true);
+            string imagename = DbHelper.CopyToImageFolder(pictureBox2.ImageLocation);
             strSql += " picture='" + Esc(imagename) + "',";
             // With no group selected, condiment is written as '0'.
             if (comboBox_require_condiment.SelectedValue != null)

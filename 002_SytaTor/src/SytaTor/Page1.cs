@@ -257,9 +257,7 @@ namespace SytaTor
 
                     //保存到item: only the file name is stored and read back from ./file/image, so a
                     // picture chosen elsewhere is copied there.
-                    string strFilename = Path.GetFileName(pictureBox2.ImageLocation);
-                    if (Path.GetFullPath(pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + strFilename))
-                        File.Copy(pictureBox2.ImageLocation, "./file/image/" + strFilename, true);
+                    string strFilename = DbHelper.CopyToImageFolder(pictureBox2.ImageLocation);
 
                     if (gItemListId[0] != "")
                     {

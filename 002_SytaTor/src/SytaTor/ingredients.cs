@@ -84,9 +84,7 @@ namespace SytaTor
             // Only the file name is stored. AfterSelect loads it from ./file/image/, so a picture
             // chosen elsewhere is copied into that folder first. GetFileName gives null when no
             // image location is set, hence the fallback to "".
-            string fileName = Path.GetFileName(this.pictureBox2.ImageLocation);
-            if (fileName != null && Path.GetFullPath(this.pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + fileName))
-                File.Copy(this.pictureBox2.ImageLocation, "./file/image/" + fileName, true);
+            string fileName = DbHelper.CopyToImageFolder(this.pictureBox2.ImageLocation);
             sql = sql + " picture='" + (fileName ?? "").Replace("'", "''") + "',";
             sql = sql + " desc='" + this.textBox_detail.Text.Replace("'", "''") + "'";
             sql = sql + " where id=" + oldName;

@@ -1558,9 +1558,7 @@ namespace SytaTor
                 strSql += " recommend='" + DbHelper.DbFormatStr(comboBox_recommend.Text) + "',";
                 // Only the file name of the loaded picture is stored. It is later reloaded from
                 // ./file/image, so a picture picked from another folder is copied there.
-                string imagepath = System.IO.Path.GetFileName(pictureBox2.ImageLocation);
-                if (imagepath != null && Path.GetFullPath(pictureBox2.ImageLocation) != Path.GetFullPath("./file/image/" + imagepath))
-                    File.Copy(pictureBox2.ImageLocation, "./file/image/" + imagepath, true);
+                string imagepath = DbHelper.CopyToImageFolder(pictureBox2.ImageLocation);
                 strSql += " picture='" + DbHelper.DbFormatStr(imagepath ?? "") + "',";
                 if (comboBox_require_condiment.SelectedValue != null)
                     strSql += " condiment='" + comboBox_require_condiment.SelectedValue + "',";
