@@ -46,18 +46,20 @@ public class CondimentTests : System.IDisposable
             Ui.Get<TextBox>(dlg, "textBox_query").Text = "jt";
             Ui.Get<Button>(dlg, "button_query").PerformClick();
             list.SelectedNode.Checked = true;
+            list.Nodes["101"].Checked = true;
             Ui.Get<Button>(dlg, "button_ok").PerformClick();
         });
         Assert.Equal(new[] { "101-加辣", "102-加糖" }, offered);
-        Assert.Equal("102", MenuDb.Str("select menu_item_id from condiment_membership where condiment_groups_id=7"));
+        Assert.Equal("101,102", MenuDb.Str("select group_concat(menu_item_id) from condiment_membership where condiment_groups_id=7"));
         DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView1");
-        Assert.Equal("加糖", grid.Rows.Cast<DataGridViewRow>().Single().Cells[2].Value);
+        Assert.Equal(new[] { "加辣", "加糖" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
 
-        // Remove it from the group.
+        // Remove the first from the group; the other stays, in the file and on screen.
+        grid.ClearSelection();
         grid.Rows[0].Selected = true;
         Dialogs.Run(() => Ui.Get<Button>(form, "button_del").PerformClick(), DialogResult.Yes);
-        Assert.Equal("0", MenuDb.Str("select count(*) from condiment_membership"));
-        Assert.Equal(0, grid.Rows.Count);
+        Assert.Equal("102", MenuDb.Str("select group_concat(menu_item_id) from condiment_membership"));
+        Assert.Equal("加糖", grid.Rows.Cast<DataGridViewRow>().Single().Cells[2].Value);
 
         // Delete the group.
         Dialogs.Run(() => Ui.Call(form, "miDeleteNode_Click"), DialogResult.Yes);

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.SQLite;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -64,6 +65,15 @@ public static class Ui
             if (c is TextBox) c.Text = text;
         }
         node.EndEdit(false);
+    }
+
+    /// <summary>Clicks a grid row's first cell with the left button, through the grid's own mouse events.</summary>
+    public static void ClickRow(DataGridView dgv, int row)
+    {
+        Rectangle r = dgv.GetCellDisplayRectangle(0, row, false);
+        MouseEventArgs m = new MouseEventArgs(MouseButtons.Left, 1, r.X + 5, r.Y + 5, 0);
+        foreach (string ev in new[] { "OnMouseDown", "OnMouseUp" })
+            typeof(DataGridView).GetMethod(ev, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dgv, new object[] { m });
     }
 
     /// <summary>Calls a private event handler, as its control would.</summary>

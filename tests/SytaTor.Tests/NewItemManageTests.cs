@@ -262,13 +262,17 @@ public class NewItemManageTests : System.IDisposable
     }
 
     [Fact]
-    public void RankingAndRecommended_ShowTheFeaturedList()
+    public void RankingAndRecommended_ShowTheFeaturedList_OrderKeptWhenOnlyViewed()
     {
-        foreach (string node in new[] { "3", "4" })
+        MenuDb.Exec("update menu_item set slu_priority=5 where menu_item_id=301; update menu_item set slu_priority=9 where menu_item_id=302");
+        foreach (string node in new[] { "3", "4", "3" })
         {
             Select("-1", node);
             DataGridView grid = Ui.Get<DataGridView>(Panel.Controls[0], "dgv");
-            Assert.Equal(new[] { "301", "302" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).OrderBy(s => s));
+            Assert.Equal(new[] { "302", "301" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
+            Ui.ClickRow(grid, 0);
         }
+        Select("2");
+        Assert.Equal("5|9", MenuDb.Str("select group_concat(slu_priority,'|') from menu_item where menu_item_id in (301,302)"));
     }
 }

@@ -187,17 +187,21 @@ public class PadItemManageTests
             Assert.Equal(DragDropEffects.Move, drag.Effect);
             Assert.Equal("102,101,103", string.Join(",", dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)));
 
-            dgv.ClearSelection();
-            dgv.Rows[2].Selected = true;
+            // Click the middle row (101) and remove it, save, then leave the list and come back.
+            Ui.ClickRow(dgv, 1);
             Ui.Get<Button>(order, "button_del").PerformClick();
+            Assert.Equal("102,103", string.Join(",", dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)));
             Ui.Get<Button>(f, "button_save").PerformClick();
             Assert.Equal("---" + R.newitem_systree, Node(f, "-1").Text);
+            Select(f, "2");
+            Select(f, "-1");
+            Assert.Equal("102,103", string.Join(",", dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)));
         }
-        Assert.Equal("0|", MenuDb.Str("select show_type||'|'||coalesce(slu_priority,'') from menu_item where menu_item_id=103"));
+        Assert.Equal("0|", MenuDb.Str("select show_type||'|'||coalesce(slu_priority,'') from menu_item where menu_item_id=101"));
         using (ItemManage f = Open())
         {
             DataGridView dgv = Ui.Get<DataGridView>(Ui.Field<ItemOrder>(f, "gPageItemOrder"), "dgv");
-            Assert.Equal("102,101", string.Join(",", dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)));
+            Assert.Equal("102,103", string.Join(",", dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value)));
         }
     }
 

@@ -12,7 +12,8 @@ namespace PadManager {
         protected override void Dispose(bool disposing) {
             if ( disposing && (components != null) )
                 components.Dispose();
-            
+            // The grid clears its selection while it goes; dgv_SelectionChanged must not select the remembered row then.
+            selectionIdx = -1;
             base.Dispose(disposing);
         }
         

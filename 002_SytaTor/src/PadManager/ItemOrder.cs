@@ -16,6 +16,10 @@ namespace PadManager
         /// -1 means no row is remembered for re-selection.
         /// </summary>
         int selectionIdx = -1;
+        /// <summary>
+        /// Set by a drop in the list; SaveToDb writes the order only then.
+        /// </summary>
+        bool gOrderChanged = false;
         int gType = 1;
         DataTable gDt = new DataTable();
 
@@ -36,6 +40,10 @@ namespace PadManager
         public void ShowItem(int type)
         {
             gType = type;
+            // Under Mono, rebinding raises SelectionChanged while the old rows go.
+            selectionIdx = -1;
+            dgv.ClearSelection();
+            gOrderChanged = false;
             gDt.Rows.Clear();
 
             string tmpStr = "hot";
@@ -89,6 +97,10 @@ namespace PadManager
         /// </summary>
         public void SaveToDb()
         {
+            if (!gOrderChanged)
+            {
+                return;
+            }
             for (int i = 0; i < dgv.Rows.Count; i++)
             {
                 SQLiteCommand cmd = new SQLiteCommand("update menu_item set slu_priority=@p where menu_item_id=@id", DbHelper.getConn());
@@ -164,6 +176,7 @@ namespace PadManager
                 // The copy is inserted before the original is removed. Dropping row 1 onto row 3
                 // inserts at 3, and removing row 1 then leaves the copy at 2.
                 selectionIdx = index;
+                gOrderChanged = true;
 
                 ((DataTable)dgv.DataSource).Rows.InsertAt(newRow, index);
 
@@ -221,15 +234,23 @@ namespace PadManager
         private void button_del_Click(object sender, EventArgs e)
         {
 
-            // Walks backwards because removing a row shrinks SelectedRows. Setting show_type to 0
-            // keeps the dish out of the next listing.
+            // Setting show_type to 0 keeps the dish out of the next listing. The bound rows are
+            // taken first and removed from the table, as dgv_DragDrop does: under Mono,
+            // dgv.Rows.Remove on a bound grid removes another row.
+            List<DataRow> delRows = new List<DataRow>();
             for (int i = dgv.SelectedRows.Count - 1; i >= 0; i--)
             {
                
                 DbHelper.getTableFromSql( "update menu_item set show_type=0" +
                             "  where menu_item_id = " + dgv.SelectedRows[i].Cells[0].Value.ToString());
 
-                dgv.Rows.Remove(dgv.SelectedRows[i]);
+                delRows.Add(((DataRowView)dgv.SelectedRows[i].DataBoundItem).Row);
+            }
+            selectionIdx = -1;
+            dgv.ClearSelection();
+            foreach (DataRow row in delRows)
+            {
+                gDt.Rows.Remove(row);
             }
         }
     }

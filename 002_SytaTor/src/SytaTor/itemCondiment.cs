@@ -520,6 +520,9 @@ namespace SytaTor
 
                 dataGridView1.Rows.Remove(dataGridView1.SelectedRows[i]);
             }
+            // Under Mono, Rows.Remove on a bound grid can remove another row, so the group is
+            // shown again from the file.
+            InitGroup(curNode.Name);
         }
         /// <summary>
         /// Clean up any resources being used.
