@@ -228,7 +228,7 @@ namespace PadManager
             try
             {
                 string filename = "./file/image/_COVER"+suffix+".jpg";
-                if (!SameFile(this.pictureBox1.ImageLocation, filename))
+                if (!DbHelper.SameFile(this.pictureBox1.ImageLocation, filename))
                 System.IO.File.Copy(this.pictureBox1.ImageLocation, filename, true);
             }
             catch (Exception e) { 
@@ -241,7 +241,7 @@ namespace PadManager
             try
             {
                 string filename = "./file/image/_MENUBG" + suffix + ".jpg";
-                if (!SameFile(this.pictureBox2.ImageLocation, filename))
+                if (!DbHelper.SameFile(this.pictureBox2.ImageLocation, filename))
                 System.IO.File.Copy(this.pictureBox2.ImageLocation, filename, true);
             }
             catch (Exception e) { 
@@ -257,17 +257,12 @@ namespace PadManager
             try
             {
                 string filename = "./file/image/_PAGE" + gCurPage + ".jpg";
-                if (!SameFile(this.pictureBox1.ImageLocation, filename))
+                if (!DbHelper.SameFile(this.pictureBox1.ImageLocation, filename))
                 System.IO.File.Copy(this.pictureBox1.ImageLocation, filename, true);
             }
             catch (Exception e) {
                 e.GetBaseException();
             }
-        }
-
-        private static bool SameFile(string path1, string path2)
-        {
-            return System.IO.Path.GetFullPath(path1) == System.IO.Path.GetFullPath(path2);
         }
 
         /// <summary>

@@ -367,9 +367,17 @@ namespace SytaTor
         public static string CopyToImageFolder(string location)
         {
             string name = Path.GetFileName(location);
-            if (name != null && Path.GetFullPath(location) != Path.GetFullPath("./file/image/" + name))
+            if (name != null && !SameFile(location, "./file/image/" + name))
                 File.Copy(location, "./file/image/" + name, true);
             return name;
+        }
+
+        /// <summary>
+        /// 两个路径是否指向同一文件：Mono 把文件复制到自身时会把它清空，所以这时不复制
+        /// </summary>
+        public static bool SameFile(string path1, string path2)
+        {
+            return Path.GetFullPath(path1) == Path.GetFullPath(path2);
         }
         #endregion
 
