@@ -124,6 +124,7 @@ namespace AgileManager.Wizard
             this.tb_pwd.Location = new Point(156, 137);
             this.tb_pwd.MaxLength = 10;
             this.tb_pwd.Name = "tb_pwd";
+            this.tb_pwd.PasswordChar = '*';
             this.tb_pwd.Size = new Size(140, 23);
             this.tb_pwd.TabIndex = 7;
             // 
@@ -141,6 +142,7 @@ namespace AgileManager.Wizard
             this.tb_pwd_re.Location = new Point(156, 166);
             this.tb_pwd_re.MaxLength = 10;
             this.tb_pwd_re.Name = "tb_pwd_re";
+            this.tb_pwd_re.PasswordChar = '*';
             this.tb_pwd_re.Size = new Size(140, 23);
             this.tb_pwd_re.TabIndex = 7;
             // 

@@ -54,6 +54,7 @@ public class WizardTests : IDisposable
         Assert.IsType<CtrStep5>(Step);
         Assert.Equal(Server("select account_id from account"), Get<Label>("lb_id").Text);
         Assert.Equal(Server("select account_pwd from account"), Get<TextBox>("tb_pwd").Text);
+        Assert.All(new[] { "tb_pwd", "tb_pwd_re" }, box => Assert.Equal('*', Get<TextBox>(box).PasswordChar));
 
         Get<TextBox>("tb_pwd").Text = "1357";
         Get<TextBox>("tb_pwd_re").Text = "1358";
