@@ -131,24 +131,24 @@ namespace PrintTemplateManager
                             TempInfo t = new TempInfo();
                             t.vlist = new List<ValueInfo>();
                             string ss = s.ToString();
-                            if (ss.Contains("name")) t.fileName = s["name"].ToString();
-                            if (ss.Contains("disname")) t.displayName = s["disname"].ToString();
-                            if (ss.Contains("parent"))
+                            if (s["name"] != null) t.fileName = s["name"].ToString();
+                            if (s["disname"] != null) t.displayName = s["disname"].ToString();
+                            if (s["parent"] != null)
                             {
                                 string p = s["parent"].ToString();
                                 // The parent's values come first, and this entry's own vlist
                                 // values are appended after them.
                                 t.vlist = GetParentList(ci.tempNameList, p);
                             }
-                            if(ss.Contains("vlist"))
+                            if(s["vlist"] != null)
                             {
                                 JToken tn = s["vlist"];
                                 foreach (JToken _s in tn)
                                 {
                                     ValueInfo vi = new ValueInfo();
                                     string ss1 = _s.ToString();
-                                    if (ss1.Contains("name")) vi.name = _s["name"].ToString();
-                                    if (ss1.Contains("disname")) vi.value = _s["disname"].ToString();
+                                    if (_s["name"] != null) vi.name = _s["name"].ToString();
+                                    if (_s["disname"] != null) vi.value = _s["disname"].ToString();
                                     t.vlist.Add(vi);
                                 }
                             }
@@ -160,10 +160,10 @@ namespace PrintTemplateManager
                             TemplateInfo t = new TemplateInfo();
                             t.listTemp = new List<TempInfo>();
                             string ss = s.ToString();
-                            if (ss.Contains("name")) t.name = s["name"].ToString(); 
-                            if (ss.Contains("width")) t.width = (int)s["width"];
-                            if (ss.Contains("type")) t.type = (int)s["type"];
-                            if (ss.Contains("value")) t.endwith = s["value"].ToString();
+                            if (s["name"] != null) t.name = s["name"].ToString(); 
+                            if (s["width"] != null) t.width = (int)s["width"];
+                            if (s["type"] != null) t.type = (int)s["type"];
+                            if (s["value"] != null) t.endwith = s["value"].ToString();
                             ci.tempList.Add(t);
                         }
                         
@@ -257,9 +257,8 @@ namespace PrintTemplateManager
                         }
   
                         JToken jt;
-                        // Each section is detected by searching the whole document's JSON text,
-                        // and each field by searching the element's text, not by key lookup.
-                        if (obj.ToString().Contains("items"))
+                        // Each section and each field is read only when its key is there.
+                        if (obj["items"] != null)
                         {
                             jt = obj["items"];
                             foreach (JToken jts in jt)
@@ -270,63 +269,63 @@ namespace PrintTemplateManager
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
                              //   "items":[{"id":"zc0153","name":"商品8601","num":"1.0","price":"4.99","total":"4.96"}],
-                                if (ss.Contains("id"))
+                                if (jts["id"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "id";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("name"))
+                                if (jts["name"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "name";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("num"))
+                                if (jts["num"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "num";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("desc"))
+                                if (jts["desc"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "desc";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("price"))
+                                if (jts["price"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "price";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("total"))
+                                if (jts["total"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "total";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("seat"))
+                                if (jts["seat"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "seat";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("reason"))
+                                if (jts["reason"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "reason";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("unit"))
+                                if (jts["unit"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "unit";
@@ -336,7 +335,7 @@ namespace PrintTemplateManager
                                 data.itemList.Add(idi);
                             }
                         }
-                        if (obj.ToString().Contains("pays"))
+                        if (obj["pays"] != null)
                         {
                             jt = obj["pays"];
                             foreach (JToken jts in jt)
@@ -345,38 +344,37 @@ namespace PrintTemplateManager
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
                          //       "pays":[{"total":"4.93","pay_name":"新版现金"}],
-                                if (ss.Contains("id"))
+                                if (jts["id"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "id";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("total"))
+                                if (jts["total"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "total";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                // "pay_name" contains "name", so the else keeps a payment from
-                                // getting both entries. A plain "name" is read only when
-                                // "pay_name" is absent.
-                                if (ss.Contains("pay_name"))
+                                // The else keeps a payment from getting both entries. A plain
+                                // "name" is read only when "pay_name" is absent.
+                                if (jts["pay_name"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "pay_name";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                else if (ss.Contains("name"))
+                                else if (jts["name"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "name";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("pay_val"))
+                                if (jts["pay_val"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "pay_val";
@@ -386,7 +384,7 @@ namespace PrintTemplateManager
                                 data.paysList.Add(idi);
                             }
                         }
-                        if (obj.ToString().Contains("discounts"))
+                        if (obj["discounts"] != null)
                         {
                             jt = obj["discounts"];
                             foreach (JToken jts in jt)
@@ -395,14 +393,14 @@ namespace PrintTemplateManager
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
                         //        "discounts":[{"dis_name":"抹分(实付)","dis_val":"-0.03"}],
-                                if (ss.Contains("dis_name"))
+                                if (jts["dis_name"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "dis_name";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("dis_val"))
+                                if (jts["dis_val"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "dis_val";
@@ -412,7 +410,7 @@ namespace PrintTemplateManager
                                 data.discountList.Add(idi);
                             }
                         }
-                        if (obj.ToString().Contains("services"))
+                        if (obj["services"] != null)
                         {
                             jt = obj["services"];
                             foreach (JToken jts in jt)
@@ -420,14 +418,14 @@ namespace PrintTemplateManager
                                 string ss = jts.ToString();
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
-                                if (ss.Contains("srv_name"))
+                                if (jts["srv_name"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "srv_name";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("srv_val"))
+                                if (jts["srv_val"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "srv_val";
@@ -437,7 +435,7 @@ namespace PrintTemplateManager
                                 data.serviceList.Add(idi);
                             }
                         }
-                        if (obj.ToString().Contains("taxs"))
+                        if (obj["taxs"] != null)
                         {
                             jt = obj["taxs"];
                             foreach (JToken jts in jt)
@@ -445,42 +443,42 @@ namespace PrintTemplateManager
                                 string ss = jts.ToString();
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
-                                if (ss.Contains("tax_group_id"))
+                                if (jts["tax_group_id"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "tax_group_id";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("tax_rate"))
+                                if (jts["tax_rate"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "tax_rate";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("tax_item_name"))
+                                if (jts["tax_item_name"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "tax_item_name";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("tax_fee"))
+                                if (jts["tax_fee"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "tax_fee";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("amount_with_tax"))
+                                if (jts["amount_with_tax"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "amount_with_tax";
                                     vi.value = jts[vi.name].ToString();
                                     idi.itemInfo.Add(vi);
                                 }
-                                if (ss.Contains("amount_without_tax"))
+                                if (jts["amount_without_tax"] != null)
                                 {
                                     ValueInfo vi;
                                     vi.name = "amount_without_tax";

@@ -107,9 +107,9 @@ namespace PrintTemplateManager
                         normal.font = "";
                         normal.jubu_align = 0;
                         string val =token.ToString();
-                        // This test and the key tests below are substring matches on the token's
-                        // JSON text, not key lookups. Only align is checked through GetJsonByKey.
-                        if (val.Contains("arryname"))
+                        // This test and the key tests below look the key up in the token; align
+                        // is checked through GetJsonByKey.
+                        if (token["arryname"] != null)
                         {
                             string arryname = token["arryname"].ToString();
                             normal.arryName = arryname;
@@ -118,15 +118,15 @@ namespace PrintTemplateManager
                             {
                                     PrintItem _normal = new PrintItem();
                                     string vals = _token.ToString();
-                                    if (vals.Contains("size"))
+                                    if (_token["size"] != null)
                                     {
                                         _normal.size = Common.Convert2Int(_token["size"].ToString());
                                     }
-                                    if (vals.Contains("format"))
+                                    if (_token["format"] != null)
                                     {
                                         _normal.format = _token["format"].ToString();
                                     }
-                                    if (vals.Contains("value"))
+                                    if (_token["value"] != null)
                                     {
                                         _normal.value = _token["value"].ToString();
                                     }
@@ -134,23 +134,23 @@ namespace PrintTemplateManager
                                     {
                                         _normal.align = Common.Convert2Int(_token["align"].ToString());
                                     }
-                                    if (vals.Contains("style"))
+                                    if (_token["style"] != null)
                                     {
                                         _normal.style = Common.Convert2Int(_token["style"].ToString());
                                     }
-                                    if (vals.Contains("left"))
+                                    if (_token["left"] != null)
                                     {
                                         _normal.left = Common.Convert2Int(_token["left"].ToString());
                                     }
-                                    if (vals.Contains("width"))
+                                    if (_token["width"] != null)
                                     {
                                         _normal.width = Common.Convert2Int(_token["width"].ToString());
                                     }
-                                    if (vals.Contains("text_align"))
+                                    if (_token["text_align"] != null)
                                     {
                                         _normal.jubu_align = Common.Convert2Int(_token["text_align"].ToString());
                                     }
-                                    if (vals.Contains("font"))
+                                    if (_token["font"] != null)
                                     {
                                         _normal.font = _token["font"].ToString();
                                     }
@@ -181,15 +181,15 @@ namespace PrintTemplateManager
                         }
                         else
                         {
-                            if (val.Contains("size"))
+                            if (token["size"] != null)
                             {
                                 normal.size = Common.Convert2Int(token["size"].ToString());
                             }
-                            if (val.Contains("format"))
+                            if (token["format"] != null)
                             {
                                 normal.format = token["format"].ToString();
                             }
-                            if (val.Contains("value"))
+                            if (token["value"] != null)
                             {
                                 normal.value = token["value"].ToString();
                             }
@@ -197,23 +197,23 @@ namespace PrintTemplateManager
                             {
                                 normal.align = Common.Convert2Int(token["align"].ToString());
                             }
-                            if (val.Contains("style"))
+                            if (token["style"] != null)
                             {
                                 normal.style = Common.Convert2Int(token["style"].ToString());
                             }
-                            if (val.Contains("left"))
+                            if (token["left"] != null)
                             {
                                 normal.left = Common.Convert2Int(token["left"].ToString());
                             }
-                            if (val.Contains("width"))
+                            if (token["width"] != null)
                             {
                                 normal.width = Common.Convert2Int(token["width"].ToString());
                             }
-                            if (val.Contains("text_align"))
+                            if (token["text_align"] != null)
                             {
                                 normal.jubu_align = Common.Convert2Int(token["text_align"].ToString());
                             }
-                            if (val.Contains("font"))
+                            if (token["font"] != null)
                             {
                                 normal.font = token["font"].ToString();
                             }
@@ -368,6 +368,7 @@ namespace PrintTemplateManager
                 System.Drawing.Image img = new System.Drawing.Bitmap(pi.format);
                 formGraphics.DrawImage(img, ps);
                 y += img.Height / 2;
+                img.Dispose();
             }
             else
             {
@@ -390,6 +391,7 @@ namespace PrintTemplateManager
                 x = 0;
             }
             drawFont.Dispose();
+            drawFormat.Dispose();
             formGraphics.ResetTransform();
         }
         //add paint event handler

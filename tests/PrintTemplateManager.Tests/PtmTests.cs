@@ -140,6 +140,23 @@ public class PtmTests : IDisposable
     }
 
     [Fact]
+    public void Preview_KeyWordsInTextAreNoKeys_TheRestIsStillRead()
+    {
+        // "left" is no left key and "font" no font key in the template; "Side" is no id key in the data.
+        File.WriteAllText(TplPath, "{\"general\":[{\"format\":\"left:%s\\n\",\"value\":\"total\"}," +
+            "{\"arryname\":\"items\",\"value\":[{\"format\":\"font %s\",\"value\":\"name\"}]},{\"format\":\"End\\n\",\"value\":\"End\"}]}");
+        TemplateItemList l = new TemplateItemList();
+        Assert.Empty(Dialogs.Run(() => l = Read()));
+        Assert.Equal(new[] { "left:%s\n", "items", "End\n" }, Formats(l.ItemList));
+        Assert.Equal(new[] { "font %s" }, Formats(l.arryname));
+        File.WriteAllText("side.pf", "{\"items\":[{\"name\":\"Side salad\",\"total\":\"2\"}],\"pays\":[{\"pay_name\":\"Cash\"}]}");
+        DataInfo d = Common.GetPrintData("side.pf");
+        File.Delete("side.pf");
+        Assert.Equal(new[] { "name:Side salad", "total:2" }, d.itemList.Single().itemInfo.Select(v => v.name + ":" + v.value));
+        Assert.Single(d.paysList);
+    }
+
+    [Fact]
     public void Editor_EditedAndAddedLines_AreSavedAsPrintViewReadsThem()
     {
         TemplateEdit te = Edit();
