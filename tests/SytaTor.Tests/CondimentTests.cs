@@ -30,8 +30,9 @@ public class CondimentTests : System.IDisposable
 
         // Renumber and rename by editing the label, then rename through the name box and Save.
         TreeNode node = Tree.SelectedNode;
-        Assert.Empty(Dialogs.Run(() => Ui.EditLabel(node, "7-辣度")));
+        Assert.Empty(Dialogs.Run(() => Ui.EditLabel(node, "07-辣度")));
         Assert.Equal("辣度", MenuDb.Str("select groups_name from condiment_groups where groups_id=7"));
+        Assert.Equal("7-辣度", node.Text);
         Ui.Get<TextBox>(form, "textBox_name").Text = "辣味";
         Ui.Get<Button>(form, "button_save").PerformClick();
         Assert.Equal("辣味", MenuDb.Str("select groups_name from condiment_groups where groups_id=7"));

@@ -60,6 +60,14 @@ public class EditItemTests
     }
 
     [Fact]
+    public void Dish_WithoutCondimentGroup_KeepsItsCourseTypeWhenSaved()
+    {
+        MenuDb.Exec("update menu_item set condiment=null,course_item_type=2");
+        using (EditItem e = Open("201")) Assert.Empty(Dialogs.Run(() => Ui.Get<Button>(e, "button_save").PerformClick()));
+        Assert.Equal("2|0", MenuDb.Str("select course_item_type||'|'||condiment from menu_item"));
+    }
+
+    [Fact]
     public void Price_NotANumber_IsRefusedAndNothingSaved()
     {
         using (EditItem e = Open("201"))

@@ -51,5 +51,7 @@ public class IngredientTests : System.IDisposable
         Assert.Equal(new[] { Resources.str_sure_del }, Dialogs.Run(() => Ui.Call(form, "miDeleteNode_Click"), DialogResult.Yes));
         Assert.Equal("0", MenuDb.Str("select count(*) from ingredients"));
         Assert.Equal(0, tree.Nodes.Count);
+        // With nothing selected, delete asks nothing and does nothing.
+        Assert.Empty(Dialogs.Run(() => Ui.Call(form, "miDeleteNode_Click")));
     }
 }

@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using SytaTor;
@@ -90,6 +92,12 @@ public class ItemManageTests : System.IDisposable
         // The next right-click, on empty space, opens the menu without a dish to move.
         Ui.Call(form, "contextMenuOfTv_Opening", new CancelEventArgs());
         Assert.False(move.Visible);
+
+        // A file dragged over a dish is refused.
+        Point over = Tree.PointToScreen(Node("2/201/302").Bounds.Location + new Size(5, 5));
+        DragEventArgs drag = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "a.png" }), 0, over.X, over.Y, DragDropEffects.All, DragDropEffects.Move);
+        Tree.GetType().GetMethod("treeView1_DragOver", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Tree, new object[] { Tree, drag });
+        Assert.Equal(DragDropEffects.None, drag.Effect);
     }
 
     [Fact]
@@ -100,7 +108,17 @@ public class ItemManageTests : System.IDisposable
             Dialogs.Run(() => Ui.Call(form, "miDeleteNode_Click"), DialogResult.Yes));
         Assert.Equal("1", MenuDb.Str("select count(*) from menu_pages where page_id=201"));
 
-        foreach (string path in new[] { "2/201/301", "2/201/302", "2/201", "2" })
+        // The dish shown after a delete is the current one: its edits are saved and its label can be edited.
+        Tree.SelectedNode = Node("2/201/301");
+        Dialogs.Run(() => Ui.Call(form, "miDeleteNode_Click"), DialogResult.Yes);
+        Assert.Equal("302", Ui.Get<TextBox>(form, "textBox_id").Text);
+        Ui.Get<TextBox>(form, "textBox_name").Text = "回锅肉";
+        Assert.Empty(Dialogs.Run(() => Ui.Get<Button>(form, "button_save").PerformClick()));
+        Assert.Equal("回锅肉", MenuDb.Str("select menu_item_name from menu_item where menu_item_id=302"));
+        Assert.Empty(Dialogs.Run(() => Ui.EditLabel(Tree.SelectedNode, "302-回锅肉片")));
+        Assert.Equal("回锅肉片", MenuDb.Str("select menu_item_name from menu_item where menu_item_id=302"));
+
+        foreach (string path in new[] { "2/201/302", "2/201", "2" })
         {
             Tree.SelectedNode = Node(path);
             Assert.Equal(new[] { Resources.str_sure_del }, Dialogs.Run(() => Ui.Call(form, "miDeleteNode_Click"), DialogResult.Yes));

@@ -125,6 +125,11 @@ public class PadItemManageTests
         }
         Assert.Equal("0|2|11:00:00|14:00:00", MenuDb.Str("select group_concat(level||'|'||key_id||'|'||time_start||'|'||time_end) from menu_hide"));
         Assert.Equal("2|1|0|1", MenuDb.Str("select menu_id||'|'||menu_1||'|'||menu_2||'|'||menu_3 from extra_menu_type where menu_id=2"));
+
+        // Renumbered, the group keeps them.
+        using (ItemManage f = Open()) Ui.EditLabel(Select(f, "2"), "5-热菜");
+        Assert.Equal("0|5", MenuDb.Str("select group_concat(level||'|'||key_id) from menu_hide"));
+        Assert.Equal("5|1|0|1", MenuDb.Str("select group_concat(menu_id||'|'||menu_1||'|'||menu_2||'|'||menu_3) from extra_menu_type where menu_id in (2,5)"));
     }
 
     [Fact]

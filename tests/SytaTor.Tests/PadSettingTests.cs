@@ -110,6 +110,23 @@ public class PadSettingTests : System.IDisposable
 
     /// <summary>The editors the tree does not reach yet: each opens on the schema's rows and saves what it shows.</summary>
     [Fact]
+    public void SwitchPictures_OneUnreadable_TheOthersKeptWhenSaved()
+    {
+        using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(8, 8))
+            foreach (int i in new[] { 1, 3 }) b.Save("file/image/_SWITCH" + i + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+        File.WriteAllText("file/image/_SWITCH2.jpg", "not a picture");
+        using (Form host = new Form())
+        {
+            PagePic pic = new PagePic(2);
+            host.Controls.Add(pic);
+            host.Show();
+            pic.SavePic();
+        }
+        Assert.True(File.Exists("file/image/_SWITCH3.jpg"));
+        Assert.Equal("not a picture", File.ReadAllText("file/image/_SWITCH2.jpg"));
+    }
+
+    [Fact]
     public void OtherEditors_OpenOnSchemaRows_SaveWhatTheyShow()
     {
         using (Form host = new Form())

@@ -542,6 +542,13 @@ namespace PadManager
                 strSql = strSql + " where slu=" + oldId;
                 DbHelper.ExecuteSQL(strSql);
             }
+            // The node's time window and, for a group, its custom menu flags follow it to the new id.
+            SQLiteCommand cmd = new SQLiteCommand("update menu_hide set key_id=@new where level=@level and key_id=@old", DbHelper.getConn());
+            if (curNode.Level == 0) cmd.CommandText += ";update extra_menu_type set menu_id=@new where menu_id=@old";
+            cmd.Parameters.AddWithValue("@new", newId);
+            cmd.Parameters.AddWithValue("@old", oldId);
+            cmd.Parameters.AddWithValue("@level", curNode.Level);
+            cmd.ExecuteNonQuery();
             node.Name = newId;
             node.Text = curNode.Name + "-" + name;  
 
@@ -549,6 +556,8 @@ namespace PadManager
             textBox_name.Text = name;
             treeView1.SelectedNode = node;
             curNode = node;
+            // The text built above stays; the raw label would replace it.
+            e.CancelEdit = true;
             e.Node.EndEdit(false);
         }
         private void toolStripMenuItem1_Click(object sender, EventArgs e)

@@ -158,7 +158,8 @@ namespace PadManager
                     // as cleared.
                     if (System.IO.File.Exists("./file/image/" + filename))
                     {
-                        pics[i].Load("./file/image/" + filename);
+                        // A picture that cannot be read is skipped, its file kept; the next slots are still loaded.
+                        try { pics[i].Load("./file/image/" + filename); } catch (Exception) { }
                     }
                 }
             }

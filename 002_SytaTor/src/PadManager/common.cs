@@ -61,7 +61,7 @@ namespace PadManager
                 {
                     foreach (Control ct in ctrl.Controls)
                     {
-                        if ((ct as WebBrowser).Name == strPanelName)
+                        if (ct is WebBrowser && ct.Name == strPanelName)
                         {
                             // Entities are decoded first, so escaped help text shows as markup,
                             // and the result is then wrapped in the 12px font.

@@ -262,7 +262,8 @@ namespace SytaTor
                     str += ",";
                 }
             }
-            str = str + ") values(@toId,";
+            // A skipped DateTime column at the end leaves a trailing comma in each list.
+            str = str.TrimEnd(',') + ") values(@toId,";
             cmd.Parameters.AddWithValue("@toId", toId);
 
             for (int i = 1; i < dt.Columns.Count; i++)
@@ -272,14 +273,14 @@ namespace SytaTor
                     continue;
                 }
                 str = str + "@p" + i;
-                // Every copied value is sent as text.
-                cmd.Parameters.AddWithValue("@p" + i, dt.Rows[0][i].ToString());
+                // Every copied value is sent as it was read, NULL as NULL.
+                cmd.Parameters.AddWithValue("@p" + i, dt.Rows[0][i]);
                 if (i < dt.Columns.Count - 1)
                 {
                     str += ",";
                 }
             }
-            str += ")";
+            str = str.TrimEnd(',') + ")";
 
             cmd.CommandText = str;
             getTableFromCommand(cmd);

@@ -108,11 +108,11 @@ namespace SytaTor
                     comboBox_recommend.Text = tb.Rows[0]["recommend"].ToString();
                 }
                 catch (Exception e) { }
-                // If either conversion throws, the course type is cleared, even when only the
-                // condiment value failed.
+                // A condiment that is not a number selects no group; a course type that is not a
+                // number clears the course type.
                 try
                 {
-                    comboBox_require_condiment.SelectedValue = Convert.ToInt32(tb.Rows[0]["condiment"].ToString());
+                    comboBox_require_condiment.SelectedValue = DbHelper.Convert2Int(tb.Rows[0]["condiment"].ToString());
                     string strCourseType = tb.Rows[0]["course_item_type"].ToString();
                     comboBox1.SelectedIndex = Convert.ToInt16(strCourseType);
                 }

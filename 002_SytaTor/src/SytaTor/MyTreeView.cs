@@ -96,7 +96,8 @@ namespace SytaTor
 
       // Get actual drop node
       TreeNode dropNode = this.GetNodeAt(this.PointToClient(new Point(e.X, e.Y)));
-      if (dropNode == null)
+      // Something dragged in from outside the tree has no drag node and is refused.
+      if (dropNode == null || dragNode == null)
       {
         e.Effect = DragDropEffects.None;
         return;

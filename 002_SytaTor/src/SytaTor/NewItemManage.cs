@@ -1444,6 +1444,8 @@ namespace SytaTor
             treeView1.SelectedNode = nodeToEdit;
             curNode = nodeToEdit;
 
+            // The text built above stays; the raw label would replace it.
+            e.CancelEdit = true;
             e.Node.EndEdit(false);
         }
 

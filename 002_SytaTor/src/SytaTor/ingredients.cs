@@ -199,6 +199,8 @@ namespace SytaTor
                         this.textBox_name.Text = str4;
                         this.treeView1.SelectedNode = node;
                         this.curNode = node;
+                        // The text built above stays; the raw label would replace it.
+                        e.CancelEdit = true;
                         e.Node.EndEdit(false);
                         this.label_fullpath.Text = this.curNode.FullPath;
                     }
@@ -330,7 +332,7 @@ namespace SytaTor
         /// </summary>
         private void miDeleteNode_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(Properties.Resources.str_sure_del, Properties.Resources.login_note, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (this.treeView1.SelectedNode != null && MessageBox.Show(Properties.Resources.str_sure_del, Properties.Resources.login_note, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 TreeNode selectedNode = this.treeView1.SelectedNode;
                 string sql = "";

@@ -445,6 +445,8 @@ namespace SytaTor
             treeView1.SelectedNode = curNode;
             // Make the edited node current so the next AfterSelect compares against it.
             this.curNode = curNode;
+            // The text built above stays; the raw label would replace it.
+            e.CancelEdit = true;
             e.Node.EndEdit(false);
 
 

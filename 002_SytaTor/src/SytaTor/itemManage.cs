@@ -1236,11 +1236,11 @@ namespace SytaTor
                     
                     }
 
-                    // Both values share one try. A condiment that is not a number also skips the
-                    // course type, leaving it at -1.
+                    // A condiment that is not a number selects no group; a course type that is not
+                    // a number leaves the course type at -1.
                     try
                     {
-                        this.comboBox_require_condiment.SelectedValue = Convert.ToInt32(tmpDT.Rows[0]["condiment"].ToString());
+                        this.comboBox_require_condiment.SelectedValue = DbHelper.Convert2Int(tmpDT.Rows[0]["condiment"].ToString());
                         string coursetype = tmpDT.Rows[0]["course_item_type"].ToString();
                         // course_item_type is stored as the index into comboBox1's four items.
                         // saveToTable writes the index back, or null when nothing is selected.
@@ -1485,9 +1485,9 @@ namespace SytaTor
                     }
                     tnSelected.Remove();
                 }
-                // The current node may have been removed, so it is cleared and the next selection
-                // does not save into it.
-                curNode = null;
+                // Removing the selected node selects and shows another one (or none), which is now
+                // the current node, so the next save or selection saves into it.
+                curNode = treeView1.SelectedNode;
             }
 		}
 
@@ -1760,6 +1760,8 @@ namespace SytaTor
 			treeView1.SelectedNode = tn;
 			curNode = tn;
 
+			// The text built above stays; the raw label would replace it.
+			e.CancelEdit = true;
 			e.Node.EndEdit(false);
 			label_fullpath.Text = curNode.FullPath;
 
