@@ -175,7 +175,7 @@ namespace PadManager
 
                 // The copy is inserted before the original is removed. Dropping row 1 onto row 3
                 // inserts at 3, and removing row 1 then leaves the copy at 2.
-                selectionIdx = index;
+                selectionIdx = draggedRow.Index < index ? index - 1 : index;
                 gOrderChanged = true;
 
                 ((DataTable)dgv.DataSource).Rows.InsertAt(newRow, index);

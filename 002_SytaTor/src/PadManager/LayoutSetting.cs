@@ -205,15 +205,14 @@ namespace PadManager
                         // Presets use 11-14 in landscape and 21-24 in portrait, and InitData reads
                         // them back with the same codes.
                         hcustomer_ratio = "0";
-                        // Only empty and non-positive values are caught here. Convert.ToInt32
-                        // throws on text that is not an integer or exceeds Int32, and that
-                        // exception leaves this method uncaught.
-                        if (textBox_hwidth.Text.Trim() == "" || Convert.ToInt32(textBox_hwidth.Text) <= 0)
+                        // Empty, non-positive and unreadable values (Convert2Int gives -1, also
+                        // for numbers past Int32) are refused with a warning.
+                        if (textBox_hwidth.Text.Trim() == "" || DbHelper.Convert2Int(textBox_hwidth.Text) <= 0)
                         {
                             MessageBox.Show(PadManager.Properties.Resources.label_ratio + ":" + PadManager.Properties.Resources.str_note_wrong_number, PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return -1;
                         }
-                        if (textBox_hheight.Text.Trim() == "" || Convert.ToInt32(textBox_hheight.Text) <= 0)
+                        if (textBox_hheight.Text.Trim() == "" || DbHelper.Convert2Int(textBox_hheight.Text) <= 0)
                         {
                             MessageBox.Show(PadManager.Properties.Resources.label_ratio + ":" + PadManager.Properties.Resources.str_note_wrong_number, PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return -1;
@@ -251,12 +250,12 @@ namespace PadManager
                     if (radioButton_vcustomer.Checked)
                     {
                         hcustomer_ratio = "0";
-                        if (textBox_vwidth.Text.Trim() == "" || Convert.ToInt32(textBox_vwidth.Text) <= 0)
+                        if (textBox_vwidth.Text.Trim() == "" || DbHelper.Convert2Int(textBox_vwidth.Text) <= 0)
                         {
                             MessageBox.Show(PadManager.Properties.Resources.label_ratio + ":" + PadManager.Properties.Resources.str_note_wrong_number, PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return -1;
                         }
-                        if (textBox_vheight.Text.Trim() == "" || Convert.ToInt32(textBox_vheight.Text) <= 0)
+                        if (textBox_vheight.Text.Trim() == "" || DbHelper.Convert2Int(textBox_vheight.Text) <= 0)
                         {
                             MessageBox.Show(PadManager.Properties.Resources.label_ratio + ":" + PadManager.Properties.Resources.str_note_wrong_number, PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return -1;

@@ -279,11 +279,12 @@ namespace PadManager
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                string old = this.pictureBox2.ImageLocation;
                 try
                 {
                     this.pictureBox2.Load(openFileDialog1.FileName);
                 }
-                catch (Exception exp) { }
+                catch (Exception exp) { this.pictureBox2.ImageLocation = old; }
             }
         }
 
@@ -301,11 +302,12 @@ namespace PadManager
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                string old = this.pictureBox1.ImageLocation;
                 try
                 {
                     this.pictureBox1.Load(openFileDialog1.FileName);
                 }
-                catch (Exception exp) { }
+                catch (Exception exp) { this.pictureBox1.ImageLocation = old; }
             }
         }
 
@@ -383,11 +385,13 @@ namespace PadManager
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                // A file that cannot be loaded leaves the slot's picture as it was.
+                string old = pictureBox_switch.ImageLocation;
                 try
                 {
                     pictureBox_switch.Load(openFileDialog1.FileName);
                 }
-                catch (Exception exp) { }
+                catch (Exception exp) { pictureBox_switch.ImageLocation = old; }
             }
         }
 

@@ -148,7 +148,7 @@ namespace SytaTor
                 SQLiteCommand cmd = new SQLiteCommand();
                 cmd.CommandText = sql;
                 cmd.Connection = conn;
-                SQLiteDataReader read = cmd.ExecuteReader();
+                using (SQLiteDataReader read = cmd.ExecuteReader())
                 if (read.Read())
                 {
                     if (read.IsDBNull(0))
@@ -891,8 +891,10 @@ namespace SytaTor
                 MessageBox.Show(ex.Message, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             }
-            // Reached on both success and failure, so the progress window always closes.
+            // Reached on both success and failure, so the progress window always closes and the
+            // POS server connection is released.
             sp.Dispose();
+            mysqlConnection.Dispose();
         }
         #endregion
 

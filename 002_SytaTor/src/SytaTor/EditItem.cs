@@ -209,7 +209,7 @@ namespace SytaTor
             // Numbers are parsed only to reject bad input before the update is built. Empty price
             // fields are skipped, so blank prices pass. Any failure warns and returns -1.
             int disableId = 0;
-            float price1, price2, price3;
+            float price1, price2, price3, price4;
             try
             {
                 disableId = Convert.ToInt32(this.textBox_id.Text);
@@ -219,6 +219,8 @@ namespace SytaTor
                     price2 = Convert.ToSingle(textBox_price2.Text);
                 if (textBox_price3.Text != "")
                     price3 = Convert.ToSingle(textBox_price3.Text);
+                if (textBox_price4.Text != "")
+                    price4 = Convert.ToSingle(textBox_price4.Text);
             }
             catch (Exception ex)
             {
@@ -326,6 +328,7 @@ namespace SytaTor
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                string old = pictureBox2.ImageLocation;
                 try
                 {
                     pictureBox2.Load(openFileDialog1.FileName);
@@ -334,6 +337,7 @@ namespace SytaTor
                 catch (Exception ex)
                 {
                     // A failed load keeps the previous image and shows the hint again.
+                    pictureBox2.ImageLocation = old;
                     label9.Show();
                 }
 

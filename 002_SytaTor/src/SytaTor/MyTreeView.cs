@@ -92,7 +92,7 @@ namespace SytaTor
     {
       // Compute drag position and move image
       Point formP = this.PointToClient(new Point(e.X, e.Y));
-      DragHelper.ImageList_DragMove(formP.X - this.Left, formP.Y - this.Top);
+      DragHelper.ImageList_DragMove(formP.X, formP.Y);
 
       // Get actual drop node
       TreeNode dropNode = this.GetNodeAt(this.PointToClient(new Point(e.X, e.Y)));
@@ -188,7 +188,8 @@ namespace SytaTor
     private void treeView1_DragEnter(object sender, DragEventArgs e)
     {
       // Enter drag 
-      DragHelper.ImageList_DragEnter(this.Handle, e.X - this.Left, e.Y - this.Top);
+      Point p = this.PointToClient(new Point(e.X, e.Y));
+      DragHelper.ImageList_DragEnter(this.Handle, p.X, p.Y);
 
       // Enable timer for scrolling dragged item
       timer.Enabled = true;

@@ -891,9 +891,9 @@ namespace SytaTor
                     }
                 }
             }
-            // Only group nodes take their text from the name box. Page text carries the style
-            // suffix instead.
-            if (curNode.Text != (curNode.Name + "-" + textBox_name.Text) && curNode.Level == 0)
+            // Only group nodes take their text from the name box, except the system group, whose
+            // label is fixed. Page text carries the style suffix instead.
+            if (curNode.Text != (curNode.Name + "-" + textBox_name.Text) && curNode.Level == 0 && curNode.Name != "-1")
             {
                 curNode.Text = curNode.Name + "-" + textBox_name.Text;
             }

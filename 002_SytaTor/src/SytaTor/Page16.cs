@@ -145,6 +145,7 @@ namespace SytaTor
                 ShowAtLast();
 
             }
+            frmCI.Dispose();
         }
         /// <summary>
         /// Only the first 16 entries are shown; later ones stay in the list and are still saved.

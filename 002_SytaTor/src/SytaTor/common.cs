@@ -113,11 +113,9 @@ namespace SytaTor
 
                 System.Windows.Forms.Button btn;
                 string sName = "button_save";
-                // GetField returns null when the form declares no private field by this name, and
-                // calling GetValue on that throws. The catch at the end then stops styling, so
-                // every later control keeps its designer layout. The null test only covers a field
-                // that exists but is unset.
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);           
+                // A form that declares no private field by this name, or leaves it unset, gets
+                // null here, and that control is skipped.
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);           
                 if (o != null)
                 {
                     btn = (System.Windows.Forms.Button)o;
@@ -136,7 +134,7 @@ namespace SytaTor
                 }
 
                 sName = "button_close";
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
                 if (o != null)
                 {
                     btn = (System.Windows.Forms.Button)o;
@@ -153,7 +151,7 @@ namespace SytaTor
                 }
 
                 sName = "label_fullpath";
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
                 if (o != null)
                 {
                     lb = (System.Windows.Forms.Label)o;
@@ -165,7 +163,7 @@ namespace SytaTor
                 }
 
                 sName = "label_id";
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
                 if (o != null)
                 {
                     lb = (System.Windows.Forms.Label)o;
@@ -176,7 +174,7 @@ namespace SytaTor
                 }
 
                 sName = "textBox_id";
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
                 if (o != null)
                 {
                     tb = (System.Windows.Forms.TextBox)o;
@@ -188,7 +186,7 @@ namespace SytaTor
                 }
 
                 sName = "label_name";
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
                 if (o != null)
                 {
                     lb = (System.Windows.Forms.Label)o;
@@ -199,7 +197,7 @@ namespace SytaTor
                 }
 
                 sName = "textBox_name";
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
                 if (o != null)
                 {
                     tb = (System.Windows.Forms.TextBox)o;
@@ -211,7 +209,7 @@ namespace SytaTor
                 }
 
                 sName = "treeView1";
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
                 if (o != null)
                 {
                     System.Windows.Forms.TreeView tv = (System.Windows.Forms.TreeView)o;
@@ -227,7 +225,7 @@ namespace SytaTor
                 }
 
                 sName = "groupBox_info";
-                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+                o = frm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(frm);
                 if (o != null)
                 {
                     System.Windows.Forms.GroupBox gb = (System.Windows.Forms.GroupBox)o;

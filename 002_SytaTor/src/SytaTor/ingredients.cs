@@ -408,12 +408,14 @@ namespace SytaTor
             dialog.RestoreDirectory = true;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
+                string old = this.pictureBox2.ImageLocation;
                 try
                 {
                     this.pictureBox2.Load(dialog.FileName);
                 }
                 catch (Exception)
                 {
+                    this.pictureBox2.ImageLocation = old;
                 }
             }
         }

@@ -1531,9 +1531,9 @@ namespace SytaTor
 			else if (curNode.Level == 2)
 			{
                 int id = 0;
-                float p1, p2,p3;
-                // Only the id and the first three prices are checked. A parse failure returns -1
-                // before any SQL is built.
+                float p1, p2,p3,p4;
+                // The id and the four prices are checked. A parse failure returns -1 before any
+                // SQL is built.
                 try
                 {
                     id = System.Convert.ToInt32(this.textBox_id.Text);
@@ -1544,6 +1544,8 @@ namespace SytaTor
                         p2 = System.Convert.ToSingle(this.textBox_price2.Text);
                     if (textBox_price3.Text != "")
                         p3 = System.Convert.ToSingle(this.textBox_price3.Text);
+                    if (textBox_price4.Text != "")
+                        p4 = System.Convert.ToSingle(this.textBox_price4.Text);
                 }
                 catch (System.Exception e)
                 {
@@ -1786,6 +1788,7 @@ namespace SytaTor
         private void pictureBox2_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog3 = new OpenFileDialog();
+            string old = this.pictureBox2.ImageLocation;
             openFileDialog3.InitialDirectory = Directory.GetCurrentDirectory() + "\\file\\image";
             openFileDialog3.Filter = Resources.str_filter_file;
             openFileDialog3.FilterIndex = 1;
@@ -1802,12 +1805,13 @@ namespace SytaTor
                         return;
                     }
                     // ImageLocation now holds the chosen full path. saveToTable keeps only its
-                    // file name.
+                    // file name; a file that cannot be loaded leaves the item's picture as it was.
                     this.pictureBox2.Load(openFileDialog3.FileName);
                     label9.Hide();
                 }
                 catch (System.Exception ex)
                 {
+                    this.pictureBox2.ImageLocation = old;
                     label9.Show();
                 }
             }			
