@@ -122,15 +122,13 @@ namespace PrintTemplateManager
                 {
                     try
                     {
-                        JsonSerializer serializer = new JsonSerializer();
                         JsonTextReader reader = new JsonTextReader(file);
-                        JObject obj = (JObject)JObject.Load(reader);
+                        JObject obj = JObject.Load(reader);
                         //解析设置值
                         foreach (JToken s in obj["templates_name"])
                         {
                             TempInfo t = new TempInfo();
                             t.vlist = new List<ValueInfo>();
-                            string ss = s.ToString();
                             if (s["name"] != null) t.fileName = s["name"].ToString();
                             if (s["disname"] != null) t.displayName = s["disname"].ToString();
                             if (s["parent"] != null)
@@ -146,7 +144,6 @@ namespace PrintTemplateManager
                                 foreach (JToken _s in tn)
                                 {
                                     ValueInfo vi = new ValueInfo();
-                                    string ss1 = _s.ToString();
                                     if (_s["name"] != null) vi.name = _s["name"].ToString();
                                     if (_s["disname"] != null) vi.value = _s["disname"].ToString();
                                     t.vlist.Add(vi);
@@ -159,7 +156,6 @@ namespace PrintTemplateManager
                         {
                             TemplateInfo t = new TemplateInfo();
                             t.listTemp = new List<TempInfo>();
-                            string ss = s.ToString();
                             if (s["name"] != null) t.name = s["name"].ToString(); 
                             if (s["width"] != null) t.width = (int)s["width"];
                             if (s["type"] != null) t.type = (int)s["type"];
@@ -244,9 +240,8 @@ namespace PrintTemplateManager
                 {
                     try
                     {
-                        JsonSerializer serializer = new JsonSerializer();
                         JsonTextReader reader = new JsonTextReader(file);
-                        JToken obj = (JObject)JObject.Load(reader);
+                        JToken obj = JObject.Load(reader);
                         /*************解析body值******************/
                         foreach (JToken s in obj)
                         {
@@ -265,7 +260,6 @@ namespace PrintTemplateManager
                             {
                                 // itemInfo entries follow the order of these checks, not the key
                                 // order in the file.
-                                string ss = jts.ToString();
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
                              //   "items":[{"id":"zc0153","name":"商品8601","num":"1.0","price":"4.99","total":"4.96"}],
@@ -340,7 +334,6 @@ namespace PrintTemplateManager
                             jt = obj["pays"];
                             foreach (JToken jts in jt)
                             {
-                                string ss = jts.ToString();
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
                          //       "pays":[{"total":"4.93","pay_name":"新版现金"}],
@@ -389,7 +382,6 @@ namespace PrintTemplateManager
                             jt = obj["discounts"];
                             foreach (JToken jts in jt)
                             {
-                                string ss = jts.ToString();
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
                         //        "discounts":[{"dis_name":"抹分(实付)","dis_val":"-0.03"}],
@@ -415,7 +407,6 @@ namespace PrintTemplateManager
                             jt = obj["services"];
                             foreach (JToken jts in jt)
                             {
-                                string ss = jts.ToString();
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
                                 if (jts["srv_name"] != null)
@@ -440,7 +431,6 @@ namespace PrintTemplateManager
                             jt = obj["taxs"];
                             foreach (JToken jts in jt)
                             {
-                                string ss = jts.ToString();
                                 ItemDataInfo idi;
                                 idi.itemInfo = new List<ValueInfo>();
                                 if (jts["tax_group_id"] != null)

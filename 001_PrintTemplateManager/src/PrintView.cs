@@ -90,9 +90,8 @@ namespace PrintTemplateManager
             {
                 try
                 {
-                    JsonSerializer serializer = new JsonSerializer();
                     JsonTextReader reader = new JsonTextReader(sr);
-                    JObject obj = (JObject)JObject.Load(reader);
+                    JObject obj = JObject.Load(reader);
                     #region 解析JSON文件
                     // Each entry of "general" is either a plain line or a section header carrying
                     // "arryname". A header's "value" array holds the line templates drawn once per
@@ -106,7 +105,6 @@ namespace PrintTemplateManager
                         normal.width = 0;
                         normal.font = "";
                         normal.jubu_align = 0;
-                        string val =token.ToString();
                         // This test and the key tests below look the key up in the token; align
                         // is checked through GetJsonByKey.
                         if (token["arryname"] != null)
@@ -117,7 +115,6 @@ namespace PrintTemplateManager
                             foreach (JToken _token in _vals)
                             {
                                     PrintItem _normal = new PrintItem();
-                                    string vals = _token.ToString();
                                     if (_token["size"] != null)
                                     {
                                         _normal.size = Common.Convert2Int(_token["size"].ToString());
@@ -282,7 +279,7 @@ namespace PrintTemplateManager
             }
             if (pi.size > 4)
             {
-                _gsizeFont = (float)pi.size;
+                _gsizeFont = pi.size;
             }
             MyFontStype mfs = Common.ChangeInt2MyFont(pi.style);
             if (mfs.Bold == true)
@@ -312,7 +309,7 @@ namespace PrintTemplateManager
             int strWidth = (int)this.formGraphics.MeasureString(newItem, drawFont).Width + 5;
             if (pi.width > 0)
             {
-                strWidth = (int)(pi.width * Common.gExpandNum + 0);
+                strWidth = (int)(pi.width * Common.gExpandNum);
                 drawRect.Width = pi.width * Common.gExpandNum;
                 if (pi.jubu_align == 1)
                 {
@@ -340,11 +337,11 @@ namespace PrintTemplateManager
             }
             else if (pi.align == 2)
             {
-                wx = (float)(_widthPapers - strWidth);
+                wx = _widthPapers - strWidth;
             }
             else if (pi.align == 1)
             {
-                wx = (float)((_widthPapers - strWidth) / 2);
+                wx = (_widthPapers - strWidth) / 2;
             }
             // Both this translation and drawRect's Y carry y, so content lands at 2*y. That is why
             // y advances by half a font height per line break and by half an image height after a
