@@ -99,7 +99,7 @@ namespace PrintTemplateManager
         public string fileName;
         public int width;
         public List<PrintItem> ItemList;
-        public List<PrintItem> arryname;
+        public List<PrintItem> items;
         public List<PrintItem> serviceList;
         public List<PrintItem> discountList;
         public List<PrintItem> pays;

@@ -36,7 +36,7 @@ namespace PrintTemplateManager
         {
             InitializeComponent();
             this.gtempItemList.ItemList = new List<PrintItem>();
-            this.gtempItemList.arryname  = new List<PrintItem>();
+            this.gtempItemList.items  = new List<PrintItem>();
             this.gtempItemList.serviceList = new List<PrintItem>();
             this.gtempItemList.discountList = new List<PrintItem>();
             this.gtempItemList.pays = new List<PrintItem>();
@@ -77,7 +77,7 @@ namespace PrintTemplateManager
             // All lists are cleared first, so loading a second file replaces the first rather than
             // appending to it.
             this.gtempItemList.ItemList.Clear();
-            this.gtempItemList.arryname.Clear();
+            this.gtempItemList.items.Clear();
             this.gtempItemList.discountList.Clear();
             this.gtempItemList.serviceList.Clear();
             this.gtempItemList.pays.Clear();
@@ -155,7 +155,7 @@ namespace PrintTemplateManager
                                     // lists. Lines under any other name are not kept.
                                     if (arryname == "items")
                                     {
-                                        this.gtempItemList.arryname.Add(_normal);
+                                        this.gtempItemList.items.Add(_normal);
                                     }
                                     else if (arryname == "pays")
                                     {
@@ -453,14 +453,14 @@ namespace PrintTemplateManager
                                 if (this.gtempItemList.ItemList[i].arryName == "items")
                                 {
                                     #region 打印菜品项目
-                                    for (int k = 0; k < this.gtempItemList.arryname.Count; k++)
+                                    for (int k = 0; k < this.gtempItemList.items.Count; k++)
                                     {
                                         #region 循环依次打印菜品项目
                                         bool pdNameItem = false;
                                         // A "class" line is drawn only when the current dish row
                                         // has an itemInfo entry named "class". Every other line is
                                         // always drawn.
-                                        if (this.gtempItemList.arryname[k].value == "class") //当该项目为打"class"项目 需要先判断是否存在 value键
+                                        if (this.gtempItemList.items[k].value == "class") //当该项目为打"class"项目 需要先判断是否存在 value键
                                         {
                                             for (int s = 0; s < Common.gDataInfo.itemList[j].itemInfo.Count; s++)
                                             {
@@ -476,7 +476,7 @@ namespace PrintTemplateManager
                                         }
                                         if (pdNameItem)
                                         {
-                                            PrintItem designItem = this.gtempItemList.arryname[k];
+                                            PrintItem designItem = this.gtempItemList.items[k];
                                             designItem.format = Common.GetValueName(designItem.format, Common.GetValue(designItem.value, Common.gDataInfo.itemList[j]));
                                             DrawItem(designItem);
                                         }

@@ -128,7 +128,7 @@ public class PtmTests : IDisposable
         {
             typeof(PrintView).GetMethod("My_Paint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
             y = (float)typeof(PrintView).GetField("y", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-            lines = Formats(Items((PrintView)f).arryname);
+            lines = Formats(Items((PrintView)f).items);
             f.DialogResult = DialogResult.OK;
         });
         // Head, Table, 2 item rows, 1 pay row, Total: six line breaks of half a font height each
@@ -148,7 +148,7 @@ public class PtmTests : IDisposable
         TemplateItemList l = new TemplateItemList();
         Assert.Empty(Dialogs.Run(() => l = Read()));
         Assert.Equal(new[] { "left:%s\n", "items", "End\n" }, Formats(l.ItemList));
-        Assert.Equal(new[] { "font %s" }, Formats(l.arryname));
+        Assert.Equal(new[] { "font %s" }, Formats(l.items));
         File.WriteAllText("side.pf", "{\"items\":[{\"name\":\"Side salad\",\"total\":\"2\"}],\"pays\":[{\"pay_name\":\"Cash\"}]}");
         DataInfo d = Common.GetPrintData("side.pf");
         File.Delete("side.pf");
@@ -183,8 +183,8 @@ public class PtmTests : IDisposable
         Assert.Equal(new[] { "Head\n", "Desk:%s\n", Resources.te_new_control, "items", "pays", "Total:%s\n" }, Formats(l.ItemList));
         PrintItem p = l.ItemList[1];
         Assert.Equal(new object[] { 2, "total", 1, 2, 0, 30, 2, "Serif" }, new object[] { p.size, p.value, p.align, p.style, p.left, p.width, p.jubu_align, p.font });
-        Assert.Equal(new[] { "%s", Resources.te_new_control, "%s\n" }, Formats(l.arryname));
-        Assert.Equal(2, l.arryname[2].align);
+        Assert.Equal(new[] { "%s", Resources.te_new_control, "%s\n" }, Formats(l.items));
+        Assert.Equal(2, l.items[2].align);
     }
 
     [Fact]
@@ -200,7 +200,7 @@ public class PtmTests : IDisposable
         Click(te, "button_save");
         TemplateItemList l = Read();
         Assert.Equal(new[] { "Table:%s\n", "items", "Total:%s\n" }, Formats(l.ItemList));
-        Assert.Equal(2, l.arryname.Count);
+        Assert.Equal(2, l.items.Count);
         Assert.Empty(l.pays);
     }
 
@@ -233,7 +233,7 @@ public class PtmTests : IDisposable
         left.Text = "5";
         Assert.Equal(new[] { Resources.te_wrong_left }, Dialogs.Run(() => Click(te, "button_saveitem")));
         Click(te, "button_save");
-        Assert.Equal(new[] { 5, 0 }, new[] { Read().arryname[1].left, Read().arryname[1].align });
+        Assert.Equal(new[] { 5, 0 }, new[] { Read().items[1].left, Read().items[1].align });
     }
 
     [Fact]
