@@ -79,7 +79,7 @@ namespace AgileManager.Wizard
             // characters cannot break the outer share URL.
             string title = System.Web.HttpUtility.UrlEncode(Properties.Resources.step6_str_weibo);
 
-            string url = @"http://service.weibo.com/share/share.php?url=&appkey=&title=" + title + "";
+            string url = @"http://service.weibo.com/share/share.php?url=&appkey=&title=" + title;
             url = url + @"&pic=" + System.Web.HttpUtility.UrlEncode(@"http://www.pos-vendor.example/images/prtSc4.jpg");
             OpenIE.Open(url);
             ActiveControl = label1;
