@@ -90,7 +90,7 @@ namespace SytaTor
             }
             if (treeView1.Nodes.Count > 0)
             {
-                // Selecting the first node gives query_1 a starting point. With no selection the
+                // Selecting the first node gives query a starting point. With no selection the
                 // search returns nothing.
                 treeView1.SelectedNode = treeView1.Nodes[0];
             }
@@ -244,7 +244,7 @@ namespace SytaTor
 
             try
             {
-                TreeNode TN = query_1(treeView1.SelectedNode, str);
+                TreeNode TN = query(treeView1.SelectedNode, str);
                 if (TN != null)
                     treeView1.SelectedNode = TN;
             }
@@ -262,7 +262,7 @@ namespace SytaTor
         /// <summary>
         /// 从tn以后的结点查找，若无，则从根节点开始查找，返回找到的结点
         /// </summary>
-        private TreeNode query_1(TreeNode tn, string str)
+        private TreeNode query(TreeNode tn, string str)
         {
             if (treeView1.Nodes.Count == 0 || str.Length == 0 || tn == null)
             {
@@ -294,8 +294,6 @@ namespace SytaTor
             // only match last. For example, with 5 roots and index 2 selected, the order is 3, 4,
             // 0, 1, 2.
             int i = rind + 1;
-            int j = sind;
-            int k = tind + 1;
             int count = i;
 
             while (count < treeView1.Nodes.Count)
@@ -311,8 +309,6 @@ namespace SytaTor
             }
 
             i = rind;
-            j = sind;
-            k = tind;
             count = 0;
             while (count <= i)
             {
@@ -325,7 +321,7 @@ namespace SytaTor
             }
             return null;
 
-        }//end query_1()
+        }//end query()
 
         /// <summary>
         /// 查询框回车键事件
@@ -333,7 +329,7 @@ namespace SytaTor
         private void textBox_query_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Char 13 is Enter, which runs the same search as the button.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == '\r')
             {
                 button_query_Click(sender, e);
                 ((TextBox)sender).Focus();

@@ -488,7 +488,7 @@ namespace SytaTor
                         SQLiteCommand cmdInsert = new SQLiteCommand();
                         cmdInsert.Connection = sqlLiteConnection;
 
-                        string strTemp = mysqlreader["item_name1"].ToString();
+                        string itemName = mysqlreader["item_name1"].ToString();
                         int is_weightOrdinal = mysqlreader.GetOrdinal("weight_entry_required");
                         int is_weight = 0;
                         // A NULL or non-boolean weight flag makes GetBoolean throw. In that case
@@ -502,7 +502,7 @@ namespace SytaTor
                         }
 
                         cmdInsert.Parameters.AddWithValue("@menu_item_id", id);
-                        cmdInsert.Parameters.AddWithValue("@menu_item_name", strTemp);
+                        cmdInsert.Parameters.AddWithValue("@menu_item_name", itemName);
                         cmdInsert.Parameters.AddWithValue("@nlu", mysqlreader["nlu"].ToString());
                         cmdInsert.Parameters.AddWithValue("@condiment", mysqlreader["required_condiment"]);
                         cmdInsert.Parameters.AddWithValue("@item_type", mysqlreader["item_type"]);

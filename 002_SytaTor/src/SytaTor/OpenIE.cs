@@ -29,7 +29,6 @@ namespace SytaTor
 
         public static void Open(string sUrl) //sUrl为传入的url链接
         {
-            object sUrlObj = sUrl;//把url放到object中
             try
             {
                 //该方法其实就是  Process.Start("http://www.baidu.com")

@@ -1320,12 +1320,12 @@ namespace SytaTor
             }
             string sql = "";
             string newid = "-1";
-            int subtype = 1;
+            int beginId = 1;
             // The parent node's id is passed to DbHelper.getId. A -1 result aborts without
             // inserting.
-            subtype = DbHelper.Convert2Int(tnParent.Name);
+            beginId = DbHelper.Convert2Int(tnParent.Name);
 
-            int oldId = -1;
+            int freeId = -1;
             string name = Resources.str_new_node;
             
             // A group gets a new page, a page gets a new item, and an item gets a sibling item on
@@ -1333,33 +1333,33 @@ namespace SytaTor
             if (tnParent.Level == 0)
             {
                 name = Resources.str_page;
-                oldId = DbHelper.getId("menu_pages", "page_id", subtype);
-                if (oldId == -1)
+                freeId = DbHelper.getId("menu_pages", "page_id", beginId);
+                if (freeId == -1)
                 {
                     return;
                 }
                 sql = "insert into menu_pages(page_id,page_style,group_id)";
-                sql += " values('" + oldId + "',0,'" + tnParent.Name + "')";
+                sql += " values('" + freeId + "',0,'" + tnParent.Name + "')";
             }
             else if (tnParent.Level == 1)
             {
-                oldId = DbHelper.getId("menu_item", "menu_item_id", subtype);
-                if (oldId == -1)
+                freeId = DbHelper.getId("menu_item", "menu_item_id", beginId);
+                if (freeId == -1)
                 {
                     return;
                 }
                 sql = "insert into menu_item(menu_item_id,menu_item_name,slu_id,condiment)";
-                sql += " values('" + oldId + "','" + name + "'," + tnParent.Name + ",0)";
+                sql += " values('" + freeId + "','" + name + "'," + tnParent.Name + ",0)";
             }
             else if (tnParent.Level == 2)
             {
-                oldId = DbHelper.getId("menu_item", "menu_item_id", subtype);
-                if (oldId == -1)
+                freeId = DbHelper.getId("menu_item", "menu_item_id", beginId);
+                if (freeId == -1)
                 {
                     return;
                 }
                 sql = "insert into menu_item(menu_item_id,menu_item_name,slu_id,condiment)";
-                sql += " values('" + oldId + "','" + name + "'," + tnParent.Parent.Name + ",0)";
+                sql += " values('" + freeId + "','" + name + "'," + tnParent.Parent.Name + ",0)";
             }
             else
             {
@@ -1370,7 +1370,7 @@ namespace SytaTor
             try
             {
                 DbHelper.ExecuteSQL(sql);
-				newid=oldId.ToString();
+				newid=freeId.ToString();
             }
 			catch(Exception ep)
 			{
@@ -1407,18 +1407,18 @@ namespace SytaTor
         {
             string newid = "-1";
             // New main groups pass 1 to DbHelper.getId. A -1 result aborts without inserting.
-            int oldId = DbHelper.getId("item_main_group", "main_group_id", 1);
-            if (oldId == -1)
+            int freeId = DbHelper.getId("item_main_group", "main_group_id", 1);
+            if (freeId == -1)
             {
                 return;
             }
 
             string sql = "insert into item_main_group(main_group_id,main_group_name)";
-            sql += " values('" + oldId + "','" + Resources.str_insert_class + "')";
+            sql += " values('" + freeId + "','" + Resources.str_insert_class + "')";
             try
             {
                 DbHelper.ExecuteSQL(sql);
-                newid = oldId.ToString();
+                newid = freeId.ToString();
             }
             catch (Exception ep)
             {
@@ -1552,9 +1552,9 @@ namespace SytaTor
                     MessageBox.Show(Resources.str_note_wrong_number, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return -1;
                 }
-				string tmpMark=DbHelper.DbFormatStr(textBox_name.Text);
+				string escapedName=DbHelper.DbFormatStr(textBox_name.Text);
 					
-                strSql = "update menu_item set menu_item_name='" + tmpMark + "',";
+                strSql = "update menu_item set menu_item_name='" + escapedName + "',";
                 strSql += " nlu='" + DbHelper.DbFormatStr(textBox_nlu.Text) + "',";
                 strSql += " hot='"+DbHelper.DbFormatStr(comboBox_hot.Text)+"',";
                 strSql += " recommend='" + DbHelper.DbFormatStr(comboBox_recommend.Text) + "',";
@@ -1658,7 +1658,7 @@ namespace SytaTor
 				e.CancelEdit = true;
 				return;
 			}
-			string tmpId;
+			string newId;
 			try
 			{
 				// The label must be "id-name" with a numeric id before the first '-'. IndexOf <= 0
@@ -1671,8 +1671,8 @@ namespace SytaTor
 					return;
 				}
 				// Example: "15-Fried rice" gives id "15" and name "Fried rice".
-				tmpId = e.Label.Substring(0, e.Label.IndexOf("-"));
-				Convert.ToInt32(tmpId);
+				newId = e.Label.Substring(0, e.Label.IndexOf("-"));
+				Convert.ToInt32(newId);
 			}
 			catch (Exception ex)
 			{
@@ -1693,7 +1693,7 @@ namespace SytaTor
 			}
 			// A changed id must be free in the table of this level. If it is taken, the edit is
 			// reopened.
-			if (oldID != tmpId)
+			if (oldID != newId)
 			{
 				DataTable dt = new DataTable();
 				string str = "select * from ";
@@ -1705,7 +1705,7 @@ namespace SytaTor
 					str += "menu_pages where page_id=";
 				else if (curNode.Level == 2)
 					str += "menu_item where menu_item_id=";
-				str += tmpId;
+				str += newId;
 
 				dt = DbHelper.getTableFromSql(str);
 				if (dt.Rows.Count > 0)
@@ -1722,42 +1722,42 @@ namespace SytaTor
 			{
 				// Changing an id also rewrites the rows that point to it: group to pages, page to
 				// items, item to condiment memberships. This keeps child rows attached.
-				sql = "update item_main_group set main_group_id=" + tmpId;
+				sql = "update item_main_group set main_group_id=" + newId;
 				sql += ",main_group_name= '" + DbHelper.DbFormatStr(newName);
 				sql += "' where main_group_id=" + oldID;
 				DbHelper.ExecuteSQL(sql);
 
-				sql = "update menu_pages set group_id=" + tmpId;
+				sql = "update menu_pages set group_id=" + newId;
 				sql += " where group_id=" + oldID;
 				DbHelper.ExecuteSQL(sql);
 			}
 			else if (curNode.Level == 1)
 			{
 				// Pages store no name, so only the id changes here.
-				sql = "update menu_pages set page_id=" + tmpId;
+				sql = "update menu_pages set page_id=" + newId;
 				sql += " where page_id=" + oldID;
 				DbHelper.ExecuteSQL(sql);
 
-				sql = "update menu_item set slu_id=" + tmpId;
+				sql = "update menu_item set slu_id=" + newId;
 				sql += " where slu_id=" + oldID;
 				DbHelper.ExecuteSQL(sql);
 			}
 			else if (curNode.Level == 2)
 			{
-				sql = "update menu_item set menu_item_id=" + tmpId;
+				sql = "update menu_item set menu_item_id=" + newId;
 				sql += ",menu_item_name= '" + DbHelper.DbFormatStr(newName);
 				sql += "' where menu_item_id=" + oldID;
 				DbHelper.ExecuteSQL(sql);
 
-				sql = "update condiment_membership set menu_item_id=" + tmpId;
+				sql = "update condiment_membership set menu_item_id=" + newId;
 				sql += " where menu_item_id=" + oldID;
 				DbHelper.ExecuteSQL(sql);
 			}
-			tn.Name = tmpId;
-			// curNode.Name equals tmpId only when tn is curNode, which the level lookup above
+			tn.Name = newId;
+			// curNode.Name equals newId only when tn is curNode, which the level lookup above
 			// already assumes.
 			tn.Text = curNode.Name + "-" + newName;
-			this.textBox_id.Text = tmpId;
+			this.textBox_id.Text = newId;
 			this.textBox_name.Text = newName;
 			treeView1.SelectedNode = tn;
 			curNode = tn;
@@ -1787,17 +1787,17 @@ namespace SytaTor
 
         private void pictureBox2_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFileDialog3 = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
             string old = this.pictureBox2.ImageLocation;
-            openFileDialog3.InitialDirectory = Directory.GetCurrentDirectory() + "\\file\\image";
-            openFileDialog3.Filter = Resources.str_filter_file;
-            openFileDialog3.FilterIndex = 1;
-            openFileDialog3.RestoreDirectory = true;
-            if (openFileDialog3.ShowDialog() == DialogResult.OK)
+            openFileDialog.InitialDirectory = Directory.GetCurrentDirectory() + "\\file\\image";
+            openFileDialog.Filter = Resources.str_filter_file;
+            openFileDialog.FilterIndex = 1;
+            openFileDialog.RestoreDirectory = true;
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
-                    FileInfo fi = new FileInfo(openFileDialog3.FileName);
+                    FileInfo fi = new FileInfo(openFileDialog.FileName);
                     // Rejects files over 1048576 bytes (1024 * 1024, i.e. 1 MiB).
                     if (fi.Length > 1048576)
                     {
@@ -1806,7 +1806,7 @@ namespace SytaTor
                     }
                     // ImageLocation now holds the chosen full path. saveToTable keeps only its
                     // file name; a file that cannot be loaded leaves the item's picture as it was.
-                    this.pictureBox2.Load(openFileDialog3.FileName);
+                    this.pictureBox2.Load(openFileDialog.FileName);
                     label9.Hide();
                 }
                 catch (System.Exception ex)
@@ -2056,7 +2056,7 @@ namespace SytaTor
         {
             TextBox tb = (TextBox)sender;
             // Accepts digits, backspace (8) and '.'. Everything else is swallowed.
-            if (!((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == 8 || e.KeyChar == '.'))
+            if (!((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == '\b' || e.KeyChar == '.'))
                 e.Handled = true;
 
             if (e.KeyChar == '.')
@@ -2066,17 +2066,17 @@ namespace SytaTor
                     e.Handled = true;
                 else
                 {
-                    bool b1, b2;
-                    float f1, f2;
-                    b1 = b2 = false;
-                    b1 = float.TryParse(tb.Text, out f1);
-                    b2 = float.TryParse(tb.Text + e.KeyChar.ToString(), out f2);
+                    bool oldParsed, newParsed;
+                    float oldValue, newValue;
+                    oldParsed = newParsed = false;
+                    oldParsed = float.TryParse(tb.Text, out oldValue);
+                    newParsed = float.TryParse(tb.Text + e.KeyChar.ToString(), out newValue);
                     // A '.' is refused when the current text parses but the text plus '.' does
                     // not. With '.' as the decimal separator, "12.5" blocks a second dot, while
                     // "12" may take one.
-                    if (!b2)
+                    if (!newParsed)
                     {
-                        if (b1)
+                        if (oldParsed)
                             e.Handled = true;
                         else
                             e.Handled = false;
@@ -2132,27 +2132,27 @@ namespace SytaTor
             if (curNode == null || curNode.Level != 2)
                 return;
             ToolStripMenuItem tsi = (ToolStripMenuItem)sender;
-            string nName = tsi.Name;
-            TreeNode otherGroup = new TreeNode();
-            TreeNode nNew = null;
-            otherGroup = curNode.Parent;
+            string newPageId = tsi.Name;
+            TreeNode oldPage = new TreeNode();
+            TreeNode newPage = null;
+            oldPage = curNode.Parent;
             // Moving to the page the item is already on does nothing.
-            if (otherGroup.Name == nName)
+            if (oldPage.Name == newPageId)
             {//same group
                 return;
             }
-            for (int i = 0; i < this.treeView1.Nodes.Count && nNew == null; i++)
+            for (int i = 0; i < this.treeView1.Nodes.Count && newPage == null; i++)
             {
                 for (int j = 0; j < this.treeView1.Nodes[i].Nodes.Count; j++)
                 {
-                    if (this.treeView1.Nodes[i].Nodes[j].Name == nName)
+                    if (this.treeView1.Nodes[i].Nodes[j].Name == newPageId)
                     {
-                        nNew = this.treeView1.Nodes[i].Nodes[j];
+                        newPage = this.treeView1.Nodes[i].Nodes[j];
                         break;
                     }
                 }
             }
-            // Every selected node is removed from curNode's page (otherGroup), so all selected
+            // Every selected node is removed from curNode's page (oldPage), so all selected
             // items are expected to sit on that same page.
             TreeNode[] tns = this.treeView1.SelectedNodes;
             for (int i = 0; i < tns.Length; i++)
@@ -2163,15 +2163,15 @@ namespace SytaTor
 
                 TreeNode tnn = (TreeNode)curNode.Clone();
                 TreeNode nOld = curNode;
-                nNew.Nodes.Add(tnn);
+                newPage.Nodes.Add(tnn);
                 // curNode is cleared before the old node is removed. If the removal moves the
                 // selection, AfterSelect then skips saving the form into a node that is leaving
                 // the tree.
                 curNode = null;
-                otherGroup.Nodes.Remove(nOld);
-                // Call func only after the clone has been added under nNew. A detached clone has
+                oldPage.Nodes.Remove(nOld);
+                // Call func only after the clone has been added under newPage. A detached clone has
                 // Level 0, and func builds a statement only for levels 1 and 2.
-                func(tnn, nNew);
+                func(tnn, newPage);
 
             }
             this.treeView1.ClearPreviousSelection();
