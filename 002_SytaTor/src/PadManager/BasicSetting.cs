@@ -345,7 +345,7 @@ namespace PadManager
             // Only the row for this device type is updated.
             up_sql += " where rowid=" + this.parent_type;
             // The returned table is not read. The method returns 1 once the statement has run.
-            DataTable dt = DbHelper.getTableFromSql(up_sql);
+            DbHelper.getTableFromSql(up_sql);
             return 1;
         }
         /// <summary>

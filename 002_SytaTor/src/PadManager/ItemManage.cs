@@ -332,7 +332,6 @@ namespace PadManager
             checkedListBox1.SetItemChecked(1,false);
             checkedListBox1.SetItemChecked(2, false);
             this.curNode = e.Node;
-            string idid = e.Node.Name;
             this.textBox_id.Text = e.Node.Name;
             string name = e.Node.Text;
             // Drops the "id-" prefix, e.g. Name "12", Text "12-Soup" gives Substring(3) = "Soup".
@@ -353,7 +352,7 @@ namespace PadManager
                 }
                 else
                 {
-                    ShowItemBySluid(idid);
+                    ShowItemBySluid(e.Node.Name);
                 }
                 this.panel2.Visible = false;
                 this.label2.Visible = true;
@@ -582,48 +581,48 @@ namespace PadManager
             }
             if ((curNode.Level == 0 && curNode.Name == "-1") || (curNode.Level == 1 && curNode.Parent.Name == "-1")) return;
             string strsql = "";
-            string newNodeGuid = "-1";
+            string newNodeId = "-1";
             DbHelper.Convert2Int(curNode.Name);
-            int newKeyIdAndName = -1;
+            int newId = -1;
             string defaultStr = PadManager.Properties.Resources.str_new_node;
 
             if (curNode.Level == 0)
             {
                 defaultStr = PadManager.Properties.Resources.str_insert_slu;
-                newKeyIdAndName = DbHelper.getId("menu_item_slu", "slu_id", 1);
+                newId = DbHelper.getId("menu_item_slu", "slu_id", 1);
                 // getId returning -1 means no id was obtained, so nothing is inserted.
-                if (newKeyIdAndName == -1) return;
+                if (newId == -1) return;
                 strsql = "insert into menu_item_slu(slu_id,slu_name,major_group)";
-                strsql = strsql + " values('" + newKeyIdAndName + "','" + common.DbFormatStr(PadManager.Properties.Resources.str_insert_slu) + "','" + curNode.Name + "')";
+                strsql = strsql + " values('" + newId + "','" + common.DbFormatStr(PadManager.Properties.Resources.str_insert_slu) + "','" + curNode.Name + "')";
             }
             else if (curNode.Level == 1)
             {
                 defaultStr = PadManager.Properties.Resources.str_insert_slu;
-                newKeyIdAndName = DbHelper.getId("menu_item_slu", "slu_id", 1);
-                if (newKeyIdAndName == -1) return;
+                newId = DbHelper.getId("menu_item_slu", "slu_id", 1);
+                if (newId == -1) return;
                 strsql = "insert into menu_item_slu(slu_id,slu_name,major_group)";
-                strsql = strsql + " values('" + newKeyIdAndName + "','" + common.DbFormatStr(PadManager.Properties.Resources.str_insert_slu) + "','" + curNode.Parent.Name + "')";
+                strsql = strsql + " values('" + newId + "','" + common.DbFormatStr(PadManager.Properties.Resources.str_insert_slu) + "','" + curNode.Parent.Name + "')";
 
             }
             else return;
 
-            // newNodeGuid stays "-1" when the insert throws, so a tree node is added only for a
+            // newNodeId stays "-1" when the insert throws, so a tree node is added only for a
             // row that was inserted.
             try
             {
                 DbHelper.ExecuteSQL(strsql);
-                newNodeGuid = newKeyIdAndName.ToString();
+                newNodeId = newId.ToString();
             }
             catch (Exception err)
             {
                 MessageBox.Show(err.ToString(), PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            if (newNodeGuid != "-1")
+            if (newNodeId != "-1")
             {
 
                 TreeNode newNode = new TreeNode(defaultStr);
-                newNode.Name = newNodeGuid;
-                newNode.Text = newNodeGuid + "-" + defaultStr;
+                newNode.Name = newNodeId;
+                newNode.Text = newNodeId + "-" + defaultStr;
 
                 // A sibling goes under the parent, matching the major_group = Parent.Name written
                 // above.
@@ -638,27 +637,27 @@ namespace PadManager
         /// </summary>
         private void miNewMainMenu_Click(object sender, EventArgs e)
         {
-            string newNodeGuid = "-1";
+            string newNodeId = "-1";
             string strsql = "";
-            int newKeyIdAndName = DbHelper.getId("item_main_group", "main_group_id", 1);
-            if (newKeyIdAndName == -1) return;
+            int newId = DbHelper.getId("item_main_group", "main_group_id", 1);
+            if (newId == -1) return;
             strsql = "insert into item_main_group(main_group_id,main_group_name)";
-            strsql = strsql + " values('" + newKeyIdAndName + "','" + PadManager.Properties.Resources.str_insert_class + "')";
+            strsql = strsql + " values('" + newId + "','" + PadManager.Properties.Resources.str_insert_class + "')";
 
             try
             {
                 DbHelper.ExecuteSQL(strsql);
-                newNodeGuid = newKeyIdAndName.ToString();
+                newNodeId = newId.ToString();
             }
             catch (Exception err)
             {
                 MessageBox.Show(err.ToString(), PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            if (newNodeGuid != "-1")
+            if (newNodeId != "-1")
             {
                 TreeNode newNode = new TreeNode(PadManager.Properties.Resources.str_insert_class);
-                newNode.Name = newNodeGuid;
-                newNode.Text = newNodeGuid + "-" + PadManager.Properties.Resources.str_insert_class;
+                newNode.Name = newNodeId;
+                newNode.Text = newNodeId + "-" + PadManager.Properties.Resources.str_insert_class;
                 treeView1.Nodes.Add(newNode);
                 treeView1.SelectedNode = newNode;
             }
@@ -749,7 +748,7 @@ namespace PadManager
                     tmsi.Name = dtMainGroup.Rows[k]["main_group_id"].ToString();
                     tmsi.Text = dtMainGroup.Rows[k]["main_group_id"].ToString() + "-" + dtMainGroup.Rows[k]["main_group_name"].ToString();
                     tmsi.Click += new EventHandler(this.MovePageDb);
-                    this.ToolStripMenuItem_move.DropDownItems.Add((ToolStripItem)tmsi);
+                    this.ToolStripMenuItem_move.DropDownItems.Add(tmsi);
                 }
             }
         }
@@ -763,26 +762,26 @@ namespace PadManager
             if (this.curNode.Level != 1) return;
             string move_to_name = ((ToolStripMenuItem)sender).Name;
             TreeNode n_parent = new TreeNode();
-            TreeNode tn = null;
+            TreeNode targetNode = null;
             n_parent=this.curNode.Parent ;
             if (n_parent.Name == move_to_name) return;
             // Only root nodes are searched, since groups exist only at level 0.
             for (int i = 0; i < this.treeView1.Nodes.Count; i++)
             {
                 if (this.treeView1.Nodes[i].Name == move_to_name)
-                { tn = this.treeView1.Nodes[i]; break; }
+                { targetNode = this.treeView1.Nodes[i]; break; }
             }
-            int maxChildPage = GetMaxTreeChildId(tn);
+            int maxChildPage = GetMaxTreeChildId(targetNode);
             maxChildPage = DbHelper.getId("menu_pages", "page_id", maxChildPage);
             this.curNode = this.treeView1.SelectedNode;
-            TreeNode tn1 = (TreeNode)this.curNode.Clone();
-            TreeNode tn2 = this.curNode;
-            tn.Nodes.Add(tn1);
+            TreeNode copy = (TreeNode)this.curNode.Clone();
+            TreeNode original = this.curNode;
+            targetNode.Nodes.Add(copy);
             // Cleared before the removal so the resulting selection change does not save to the
             // moved node.
             this.curNode = null;
-            n_parent.Nodes.Remove(tn2);
-            func(tn1, tn);
+            n_parent.Nodes.Remove(original);
+            func(copy, targetNode);
            }
         /// <summary>
         /// nFrom must already sit under nTo so its Level is 1; for any other level no update is

@@ -46,16 +46,16 @@ namespace PadManager
             gOrderChanged = false;
             gDt.Rows.Clear();
 
-            string tmpStr = "hot";
+            string filterColumn = "hot";
             if (gType == 2)
             {
-                tmpStr = "recommend";
+                filterColumn = "recommend";
             }
 
 
             // The list always filters on show_type, so every dish with any positive display type
             // is listed, whatever type was passed in.
-            tmpStr = "show_type";
+            filterColumn = "show_type";
 
             DataTable dtAll = new DataTable();
 
@@ -71,7 +71,7 @@ namespace PadManager
                 "' WHEN 2 THEN '" + Properties.Resources.im_rb_3 +
                 "' WHEN 3 THEN '" + Properties.Resources.im_rb_4 +
                 "' END)AS '" + Properties.Resources.im_type2 + "'" +
-                " from menu_item where " + tmpStr + ">0" +
+                " from menu_item where " + filterColumn + ">0" +
                 " order by slu_priority desc");
 
             gDt = dtAll.Copy();
@@ -163,7 +163,7 @@ namespace PadManager
             {
                 DataGridViewRow draggedRow = (DataGridViewRow)e.Data.GetData(typeof(DataGridViewRow));
 
-                DataRow tmpRow = ((DataRowView)draggedRow.DataBoundItem).Row;
+                DataRow originalRow = ((DataRowView)draggedRow.DataBoundItem).Row;
 
                 DataRow newRow = ((DataTable)dgv.DataSource).NewRow();
                 // Values are copied by position, which relies on the grid columns matching the
@@ -180,7 +180,7 @@ namespace PadManager
 
                 ((DataTable)dgv.DataSource).Rows.InsertAt(newRow, index);
 
-                ((DataTable)dgv.DataSource).Rows.Remove(tmpRow);
+                ((DataTable)dgv.DataSource).Rows.Remove(originalRow);
 
                 dgv.ClearSelection();
 
@@ -219,7 +219,7 @@ namespace PadManager
             {
                 for (int i = 0; i < tmpChoose.gItemList.Count; i++)
                 {
-                    DataTable dt21 = DbHelper.getTableFromSql("select menu_item_id,menu_item_name from menu_item" +
+                    DbHelper.getTableFromSql("select menu_item_id,menu_item_name from menu_item" +
                         " where menu_item_id=" + tmpChoose.gItemList[i].ToString());
 
                     DbHelper.getTableFromSql("update menu_item set show_type=" + tmpChoose.gSelectType + "" +

@@ -77,21 +77,21 @@ namespace PadManager
                     // reads back as an empty string, so the boxes come up blank.
                     textBox_hwidth.Text = dr["width_relative"].ToString();
                     textBox_hheight.Text = dr["height_relative"].ToString();
-                    string ratio1 = dr["ratio"].ToString();
+                    string ratio = dr["ratio"].ToString();
                     // Any stored code other than 11-14 is shown as custom, including 0.
-                    if (ratio1 == "11")
+                    if (ratio == "11")
                     {
                         radioButton_h2x1.Checked = true;
                     }
-                    else if (ratio1 == "12")
+                    else if (ratio == "12")
                     {
                         radioButton_h16x9.Checked = true;
                     }
-                    else if (ratio1 == "13")
+                    else if (ratio == "13")
                     {
                         radioButton_h4x3.Checked = true;
                     }
-                    else if (ratio1 == "14")
+                    else if (ratio == "14")
                     {
                         radioButton_h1x1.Checked = true;
                     }
@@ -107,20 +107,20 @@ namespace PadManager
                     radioButton_vertical.Checked = true;
                     textBox_vwidth.Text = dr["width_relative"].ToString();
                     textBox_vheight.Text = dr["height_relative"].ToString();
-                    string ratio2 = dr["ratio"].ToString();
-                    if (ratio2 == "21")
+                    string ratio = dr["ratio"].ToString();
+                    if (ratio == "21")
                     {
                         radioButton_v1x2.Checked = true;
                     }
-                    else if (ratio2 == "22")
+                    else if (ratio == "22")
                     {
                         radioButton_v9x16.Checked = true;
                     }
-                    else if (ratio2 == "23")
+                    else if (ratio == "23")
                     {
                         radioButton_v3x4.Checked = true;
                     }
-                    else if (ratio2 == "24")
+                    else if (ratio == "24")
                     {
                         radioButton_v1x1.Checked = true;
                     }
@@ -172,10 +172,10 @@ namespace PadManager
         /// </summary>
         public int SaveToDb()
         {
-            string hcustomer_ratio = "";
+            string ratio = "";
             //横屏的宽高
-            string hcustomer_width = "NULL";
-            string hcustomer_height = "NULL";
+            string width_relative = "NULL";
+            string height_relative = "NULL";
             if (radioButton_horizontal.Checked)
             {
                 // A row with no ratio button checked in the current orientation is refused. This
@@ -185,26 +185,26 @@ namespace PadManager
                 {
                     if (radioButton_h2x1.Checked)
                     {
-                        hcustomer_ratio = "11";
+                        ratio = "11";
                     }
                     else if (radioButton_h16x9.Checked)
                     {
-                        hcustomer_ratio = "12";
+                        ratio = "12";
                     }
                     else if (radioButton_h4x3.Checked)
                     {
-                        hcustomer_ratio = "13";
+                        ratio = "13";
                     }
                     else if (radioButton_h1x1.Checked)
                     {
-                        hcustomer_ratio = "14";
+                        ratio = "14";
                     }
                     if (radioButton_hcustomer.Checked)
                     {
                         // Custom ratios are stored as code 0 with their own width and height.
                         // Presets use 11-14 in landscape and 21-24 in portrait, and InitData reads
                         // them back with the same codes.
-                        hcustomer_ratio = "0";
+                        ratio = "0";
                         // Empty, non-positive and unreadable values (Convert2Int gives -1, also
                         // for numbers past Int32) are refused with a warning.
                         if (textBox_hwidth.Text.Trim() == "" || DbHelper.Convert2Int(textBox_hwidth.Text) <= 0)
@@ -217,8 +217,8 @@ namespace PadManager
                             MessageBox.Show(PadManager.Properties.Resources.label_ratio + ":" + PadManager.Properties.Resources.str_note_wrong_number, PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return -1;
                         }
-                        hcustomer_width = textBox_hwidth.Text.Trim();
-                        hcustomer_height = textBox_hheight.Text.Trim();
+                        width_relative = textBox_hwidth.Text.Trim();
+                        height_relative = textBox_hheight.Text.Trim();
                     }
                 }
                 else
@@ -233,23 +233,23 @@ namespace PadManager
                 {
                     if (radioButton_v1x2.Checked)
                     {
-                        hcustomer_ratio = "21";
+                        ratio = "21";
                     }
                     else if (radioButton_v9x16.Checked)
                     {
-                        hcustomer_ratio = "22";
+                        ratio = "22";
                     }
                     else if (radioButton_v3x4.Checked)
                     {
-                        hcustomer_ratio = "23";
+                        ratio = "23";
                     }
                     else if (radioButton_v1x1.Checked)
                     {
-                        hcustomer_ratio = "24";
+                        ratio = "24";
                     }
                     if (radioButton_vcustomer.Checked)
                     {
-                        hcustomer_ratio = "0";
+                        ratio = "0";
                         if (textBox_vwidth.Text.Trim() == "" || DbHelper.Convert2Int(textBox_vwidth.Text) <= 0)
                         {
                             MessageBox.Show(PadManager.Properties.Resources.label_ratio + ":" + PadManager.Properties.Resources.str_note_wrong_number, PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -260,8 +260,8 @@ namespace PadManager
                             MessageBox.Show(PadManager.Properties.Resources.label_ratio + ":" + PadManager.Properties.Resources.str_note_wrong_number, PadManager.Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return -1;
                         }
-                        hcustomer_width = textBox_vwidth.Text.Trim();
-                        hcustomer_height = textBox_vheight.Text.Trim();
+                        width_relative = textBox_vwidth.Text.Trim();
+                        height_relative = textBox_vheight.Text.Trim();
                     }
                 }
                 else
@@ -298,9 +298,9 @@ namespace PadManager
             // custom 3 x 2 gives "ratio=0, width_relative=3, height_relative=2".
             DbHelper.getTableFromSql(sql
                         + " row_items=" + row_items + ","
-                        + " ratio=" + hcustomer_ratio + ","
-                        + " width_relative=" + hcustomer_width + ","
-                        + " height_relative=" + hcustomer_height + ","
+                        + " ratio=" + ratio + ","
+                        + " width_relative=" + width_relative + ","
+                        + " height_relative=" + height_relative + ","
                         + " img_overflow=" + (radioButton_zoom.Checked ? "1" : "2")
                         + " where rowid=" + parent_type);
             return 1;

@@ -126,41 +126,41 @@ namespace PadManager
                 return 1;
             }
             string name = curNode.Name;
-            int i = 1;
+            int result = 1;
             if (name == "1")
             {
-                i = gBasicSetting.saveToDb();
+                result = gBasicSetting.saveToDb();
             }
             else if (name == "2")
             {                
-                i = gBgSetting.SavePic();                
+                result = gBgSetting.SavePic();                
             }
             else if (name == "3")
             {
-                i = gServiceSetting.SaveToDb();
+                result = gServiceSetting.SaveToDb();
             }
             else if (name == "4")
             {
-                i = gLayoutSetting.SaveToDb();                
+                result = gLayoutSetting.SaveToDb();                
             }
             else if (name == "5")
             {
-                i = gPaytype.SaveToDb();
+                result = gPaytype.SaveToDb();
             }
             else if (name == "6")
             {
-                i = gPrinttemplate.SaveToDb();
+                result = gPrinttemplate.SaveToDb();
             }
             else if (name == "0")
             {
-                i = gLocaleLang.SaveToDb();
+                result = gLocaleLang.SaveToDb();
             }
-            else if (name == ((int)TYPE_BUFFET).ToString())
+            else if (name == TYPE_BUFFET.ToString())
             {
                 gBuffetSetting.SaveToDb();
             }
 
-            return i;
+            return result;
         }
 
         /// <summary>
@@ -297,9 +297,9 @@ namespace PadManager
             {
                 ChangeSelect(0, type_parent);
             }
-            else if (type == ((int)TYPE_BUFFET).ToString())
+            else if (type == TYPE_BUFFET.ToString())
             {
-                ChangeSelect((int)TYPE_BUFFET, type_parent);
+                ChangeSelect(TYPE_BUFFET, type_parent);
             }
         }
     }

@@ -105,7 +105,7 @@ namespace PadManager
             {
                 this.pictureBox1.Load("./file/image/"+filename);
             }
-            catch (Exception e) {
+            catch (Exception) {
                 this.pictureBox1.Image = Properties.Resources._default;
             }
         }
@@ -121,7 +121,7 @@ namespace PadManager
             {
                 this.pictureBox2.Load("./file/image/" + filename);
             }
-            catch (Exception e) {
+            catch (Exception) {
                 this.pictureBox2.Image = Properties.Resources._default;
             }
         }
@@ -140,7 +140,7 @@ namespace PadManager
             {
                 this.pictureBox1.Load("./file/image/_PAGE" + pageId + ".jpg");
             }
-            catch (Exception e) {
+            catch (Exception) {
                 this.pictureBox1.Image = Properties.Resources._default;
             }
         }
@@ -284,7 +284,7 @@ namespace PadManager
                 {
                     this.pictureBox2.Load(openFileDialog1.FileName);
                 }
-                catch (Exception exp) { this.pictureBox2.ImageLocation = old; }
+                catch (Exception) { this.pictureBox2.ImageLocation = old; }
             }
         }
 
@@ -307,7 +307,7 @@ namespace PadManager
                 {
                     this.pictureBox1.Load(openFileDialog1.FileName);
                 }
-                catch (Exception exp) { this.pictureBox1.ImageLocation = old; }
+                catch (Exception) { this.pictureBox1.ImageLocation = old; }
             }
         }
 
@@ -391,7 +391,7 @@ namespace PadManager
                 {
                     pictureBox_switch.Load(openFileDialog1.FileName);
                 }
-                catch (Exception exp) { pictureBox_switch.ImageLocation = old; }
+                catch (Exception) { pictureBox_switch.ImageLocation = old; }
             }
         }
 

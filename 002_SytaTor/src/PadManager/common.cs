@@ -374,7 +374,7 @@ namespace PadManager
                 // ordinary space separately.
                 if (c[i] == 12288)
                 {
-                    c[i] = (char)32;
+                    c[i] = ' ';
                     continue;
                 }
                 // Full-width forms U+FF01 to U+FF5E map onto ASCII 33 to 126 by subtracting 65248.
@@ -397,7 +397,7 @@ namespace PadManager
             e.KeyChar = ToDBC(e.KeyChar.ToString())[0];//去掉全角字符
             if (e.KeyChar < 48 || e.KeyChar > 57)
             {
-                if (e.KeyChar != (char)8 && e.KeyChar != '.')
+                if (e.KeyChar != '\b' && e.KeyChar != '.')
                 {
                     e.Handled = true;
                 }
