@@ -63,7 +63,7 @@ namespace SytaTor
       gfx.DrawString(dragNode.Text,
               this.Font,
               new SolidBrush(this.ForeColor),
-              (float)Indent, 1.0f);
+              Indent, 1.0f);
 
       // Add bitmap to imagelist
       imageListDrag.Images.Add(bitmap);
@@ -405,13 +405,13 @@ namespace SytaTor
       // A positive result means the clicked node lies below the anchor, so the walk goes down
       // through visible nodes, otherwise up; both ends are included. The anchor itself stays put,
       // so repeated Shift-clicks span from the same node.
-      int cnt = ComparePosition(ShiftStartTreeNode, treeNode);
+      int order = ComparePosition(ShiftStartTreeNode, treeNode);
       TreeNode tvn = ShiftStartTreeNode;
 
       while (tvn != treeNode)
       {
         AddToPreviousSelection(tvn);
-        if (cnt > 0) tvn = tvn.NextVisibleNode;
+        if (order > 0) tvn = tvn.NextVisibleNode;
         else tvn = tvn.PrevVisibleNode;
       }
 
@@ -425,21 +425,21 @@ namespace SytaTor
       // Returns 1 when y comes after x in display order, -1 when it comes before, and 0 only for
       // the same node. The deeper node is walked up to the other's level, and an ancestor counts
       // as coming first, so x being y's parent gives 1.
-      int cnt;
+      int order;
 
       if (x == y) return 0;
-      cnt = 0;
+      order = 0;
       if (y.Level > x.Level)
       {
-        cnt = ComparePosition(x, y.Parent);
-        if (cnt == 0) return 1;
-        else return cnt;
+        order = ComparePosition(x, y.Parent);
+        if (order == 0) return 1;
+        else return order;
       }
       else if (x.Level > y.Level)
       {
-        cnt = ComparePosition(x.Parent, y);
-        if (cnt == 0) return -1;
-        else return cnt;
+        order = ComparePosition(x.Parent, y);
+        if (order == 0) return -1;
+        else return order;
       }
       else if (x.Parent != y.Parent)
       {

@@ -973,9 +973,9 @@ namespace SytaTor
         /// </summary>
         private void ChangePage()
         {
-            string str = "select main_group_id,main_group_name from item_main_group order by main_group_id";
+            string sql = "select main_group_id,main_group_name from item_main_group order by main_group_id";
 
-            DataTable dt = DbHelper.getTableFromSql(str);
+            DataTable dt = DbHelper.getTableFromSql(sql);
 
             ToolStripMenuItem_move.DropDownItems.Clear();
             if (dt != null && dt.Rows.Count > 0)
@@ -1136,20 +1136,20 @@ namespace SytaTor
                 int max = 1;
                 max = DbHelper.Convert2Int(tnc.Name) * 100;
 
-                int tmpmax;
+                int newPageId;
                 string str_note = SytaTor.Properties.Resources.str_new_node;
                 //获取与节点层级相关的最大的ID，把该ID+1作为新插入ID
                 if (tnc.Level == 0)
                 {
                     str_note = SytaTor.Properties.Resources.str_page;
-                    tmpmax = DbHelper.getId("menu_pages", "page_id", max);
+                    newPageId = DbHelper.getId("menu_pages", "page_id", max);
                     // A return of -1 from getId means no id was found, so nothing is inserted.
-                    if (tmpmax == -1)
+                    if (newPageId == -1)
                     {
                         return;
                     }
                     sql = "insert into menu_pages(page_id,page_style,group_id)";
-                    sql = sql + " values('" + tmpmax + "',0,'" + tnc.Name + "')";
+                    sql = sql + " values('" + newPageId + "',0,'" + tnc.Name + "')";
                 }
                 else if (tnc.Level == 1)
                 {
@@ -1157,13 +1157,13 @@ namespace SytaTor
                     str_note = SytaTor.Properties.Resources.str_page;
                     // When a page is selected, the new page goes into that page's group and its id
                     // is seeded from the parent.
-                    tmpmax = DbHelper.getId("menu_pages", "page_id", int.Parse(tnc.Parent.Name) * 100);
-                    if (tmpmax == -1)
+                    newPageId = DbHelper.getId("menu_pages", "page_id", int.Parse(tnc.Parent.Name) * 100);
+                    if (newPageId == -1)
                     {
                         return;
                     }
                     sql = "insert into menu_pages(page_id,page_style,group_id)";
-                    sql = sql + " values('" + tmpmax + "',0,'" + tnc.Parent.Name + "')";
+                    sql = sql + " values('" + newPageId + "',0,'" + tnc.Parent.Name + "')";
                 }
                 else
                 {
@@ -1173,7 +1173,7 @@ namespace SytaTor
                 try
                 {
                     DbHelper.ExecuteSQL(sql);
-                    strInsertid = tmpmax.ToString();
+                    strInsertid = newPageId.ToString();
                 }
                 catch (Exception ex)
                 {
@@ -1320,7 +1320,7 @@ namespace SytaTor
         {
             TreeNode nodeToEdit = e.Node;
             string strOldId = nodeToEdit.Name;
-            string strOldName;
+            string strNewName;
             string strNewId;//节点ID
 
             if (e.Label != null)
@@ -1370,11 +1370,11 @@ namespace SytaTor
             }
 
             strNewId = DbHelper.ToDBC(e.Label.Substring(0, e.Label.IndexOf("-")));
-            strOldName = e.Label.Substring(e.Label.IndexOf("-") + 1);
+            strNewName = e.Label.Substring(e.Label.IndexOf("-") + 1);
             // The name part is cut to 30 characters, although the name box allows 50.
-            if (strOldName.Length > 30)
+            if (strNewName.Length > 30)
             {
-                strOldName = strOldName.Substring(0, 30);
+                strNewName = strNewName.Substring(0, 30);
             }
             // An id change is refused if the new id already exists in the table for that level.
             if (strOldId != strNewId)
@@ -1409,7 +1409,7 @@ namespace SytaTor
             {
                 // Renumbering a group also moves its pages through group_id.
                 sql = "update item_main_group set main_group_id=" + strNewId;
-                sql = sql + ",main_group_name= '" + strOldName.Replace("'", "''");
+                sql = sql + ",main_group_name= '" + strNewName.Replace("'", "''");
                 sql = sql + "' where main_group_id=" + strOldId;
                 DbHelper.ExecuteSQL(sql);
                 sql = "update menu_pages set group_id=" + strNewId;
@@ -1429,7 +1429,7 @@ namespace SytaTor
             else if (curNode.Level == 2)
             {
                 sql = "update menu_item set menu_item_id=" + strNewId;
-                sql = sql + ",menu_item_name= '" + strOldName.Replace("'", "''");
+                sql = sql + ",menu_item_name= '" + strNewName.Replace("'", "''");
                 sql = sql + "' where menu_item_id=" + strOldId;
                 DbHelper.ExecuteSQL(sql);
                 sql = "update condiment_membership set menu_item_id=" + strNewId;
@@ -1438,9 +1438,9 @@ namespace SytaTor
             }
             nodeToEdit.Name = strNewId;
             // nodeToEdit.Name was just set, so this uses the new id.
-            nodeToEdit.Text = curNode.Name + "-" + strOldName;
+            nodeToEdit.Text = curNode.Name + "-" + strNewName;
             textBox_id.Text = strNewId;
-            textBox_name.Text = strOldName;
+            textBox_name.Text = strNewName;
             treeView1.SelectedNode = nodeToEdit;
             curNode = nodeToEdit;
 

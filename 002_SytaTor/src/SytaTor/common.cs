@@ -42,7 +42,7 @@ namespace SytaTor
         //设置说明
         public static void setHelp(Form frm, string strHelp)
         {
-            string lable = "wb";
+            string browserName = "wb";
             foreach (Control c in frm.Controls)
             {
                 if (c is Panel)
@@ -52,7 +52,7 @@ namespace SytaTor
                         // Only the first matching browser gets the text. If none exists the call
                         // does nothing and strHelp is never read; a null strHelp throws once a
                         // match is found.
-                        if (c2 is WebBrowser && c2.Name == lable)
+                        if (c2 is WebBrowser && c2.Name == browserName)
                         {
                             string content = strHelp.Replace("&amp;", "&").Replace("&lt;", "<").Replace("&gt;", ">").Replace("&apos;", "'").Replace("&quot;", "\"");
                             // The wrapper makes the help text render at 12px in the given face.
@@ -74,12 +74,12 @@ namespace SytaTor
                 //设置帮助栏
                 System.Windows.Forms.Panel panelHelp = new System.Windows.Forms.Panel();
                 panelHelp.BorderStyle = BorderStyle.FixedSingle;
-                System.Windows.Forms.WebBrowser webbroswer = new System.Windows.Forms.WebBrowser();
-                webbroswer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+                System.Windows.Forms.WebBrowser webBrowser = new System.Windows.Forms.WebBrowser();
+                webBrowser.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
                 // setHelp finds this browser by this name, and only inside a Panel placed directly
                 // on the form.
-                webbroswer.Name = "wb";
-                panelHelp.Controls.Add(webbroswer);
+                webBrowser.Name = "wb";
+                panelHelp.Controls.Add(webBrowser);
                 frm.Controls.Add(panelHelp);
                 panelHelp.Name = "panelHelp";
 
@@ -345,7 +345,6 @@ namespace SytaTor
                 }
 
                 float t;
-                float d;
                 float l;
                 t = vc;
                 // times is static and never reset, so the odd/even choice of t carries over
@@ -359,7 +358,6 @@ namespace SytaTor
                 {
                     t = vc + va;
                 }
-                d = s / t;
                 // Each pass keeps the fraction 1-(va+vb)/t of s. With the defaults that is 0.25
                 // when t=4 and 0.4 when t=5. From 70 with times=1: t=4, l=17.5, which is not above
                 // dis, so the recursion ends.

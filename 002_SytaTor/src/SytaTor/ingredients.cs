@@ -71,10 +71,10 @@ namespace SytaTor
         private int saveToTable()
         {
             this.isChange = false;
-            int num = 0;
+            int result = 0;
             // The row is found by the id captured here, before the node's Name is taken from
             // textBox_id below.
-            string oldName = this.curNode.Name;
+            string oldId = this.curNode.Name;
             if ((this.curNode == null) || (this.curNode.Name == ""))
             {
                 return 0;
@@ -87,7 +87,7 @@ namespace SytaTor
             string fileName = DbHelper.CopyToImageFolder(this.pictureBox2.ImageLocation);
             sql = sql + " picture='" + (fileName ?? "").Replace("'", "''") + "',";
             sql = sql + " desc='" + this.textBox_detail.Text.Replace("'", "''") + "'";
-            sql = sql + " where id=" + oldName;
+            sql = sql + " where id=" + oldId;
             DbHelper.ExecuteSQL(sql);
             if (this.curNode.Name != this.textBox_id.Text)
             {
@@ -103,11 +103,11 @@ namespace SytaTor
             try
             {
                 this.label_fullpath.Text = this.curNode.FullPath;
-                return num;
+                return result;
             }
             catch (Exception)
             {
-                return num;
+                return result;
             }
         }
 
@@ -124,7 +124,7 @@ namespace SytaTor
         private void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
             TreeNode node = e.Node;
-            string name = node.Name;
+            string oldId = node.Name;
             if (e.Label != null)
             {
                 if (e.Label.Length <= 0)
@@ -148,9 +148,9 @@ namespace SytaTor
                         // Only the first dash splits, so "12-Salt-fine" gives id "12" and name
                         // "Salt-fine". int.Parse throws on a non-numeric id, which lands in the
                         // catch below.
-                        string label = e.Label.Substring(0, e.Label.IndexOf("-"));
-                        DbHelper.Convert2Int(label);
-                        int.Parse(label);
+                        string idText = e.Label.Substring(0, e.Label.IndexOf("-"));
+                        DbHelper.Convert2Int(idText);
+                        int.Parse(idText);
                     }
                     catch (Exception)
                     {
@@ -161,21 +161,21 @@ namespace SytaTor
                     }
                     if (e.Label != node.Text)
                     {
-                        string str3 = e.Label.Substring(0, e.Label.IndexOf("-"));
-                        string str4 = e.Label.Substring(e.Label.IndexOf("-") + 1);
+                        string newId = e.Label.Substring(0, e.Label.IndexOf("-"));
+                        string newName = e.Label.Substring(e.Label.IndexOf("-") + 1);
                         // Cut to 30 characters, the same limit as textBox_name.MaxLength.
-                        if (str4.Length > 30)
+                        if (newName.Length > 30)
                         {
-                            str4 = str4.Substring(0, 30);
+                            newName = newName.Substring(0, 30);
                         }
                         // The duplicate check runs only when the id changes, so renaming alone
                         // never collides with itself.
-                        if (name != str3)
+                        if (oldId != newId)
                         {
                             DataTable table = new DataTable();
-                            string str2 = "select * from ingredients where id=";
-                            str2 = str2 + str3;
-                            table = DbHelper.getTableFromSql(str2);
+                            string query = "select * from ingredients where id=";
+                            query = query + newId;
+                            table = DbHelper.getTableFromSql(query);
                             if (table.Rows.Count > 0)
                             {
                                 MessageBox.Show(Properties.Resources.str_id_exist, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -186,17 +186,17 @@ namespace SytaTor
                         }
                         // The ingredient row and its membership rows are both moved to the new id,
                         // so existing links follow the renamed ingredient.
-                        string str5 = "update ingredients set id=" + str3;
-                        str5 = str5 + ",name= '" + str4.Replace("'", "''");
-                        str5 = str5 + "' where id=" + name;
-                        DbHelper.ExecuteSQL(str5);
-                        str5 = "update ingredients_membership set ingredient_id=" + str3;
-                        str5 = str5 + " where ingredient_id=" + name;
-                        DbHelper.ExecuteSQL(str5);
-                        node.Name = str3;
-                        node.Text = this.curNode.Name + "-" + str4;
-                        this.textBox_id.Text = str3;
-                        this.textBox_name.Text = str4;
+                        string sql = "update ingredients set id=" + newId;
+                        sql = sql + ",name= '" + newName.Replace("'", "''");
+                        sql = sql + "' where id=" + oldId;
+                        DbHelper.ExecuteSQL(sql);
+                        sql = "update ingredients_membership set ingredient_id=" + newId;
+                        sql = sql + " where ingredient_id=" + oldId;
+                        DbHelper.ExecuteSQL(sql);
+                        node.Name = newId;
+                        node.Text = this.curNode.Name + "-" + newName;
+                        this.textBox_id.Text = newId;
+                        this.textBox_name.Text = newName;
                         this.treeView1.SelectedNode = node;
                         this.curNode = node;
                         // The text built above stays; the raw label would replace it.
@@ -227,26 +227,26 @@ namespace SytaTor
                 }
                 this.curNode = e.Node;
                 this.label_fullpath.Text = e.Node.FullPath;
-                string oldName = "";
+                string sql = "";
                 this.textBox_id.Text = e.Node.Name;
                 string text = e.Node.Text;
                 // Drops the "id-" prefix, e.g. Text "12-Flour" with Name "12" gives Substring(3) =
                 // "Flour".
                 text = text.Substring(e.Node.Name.Length + 1);
                 this.textBox_name.Text = text;
-                oldName = "select * from ingredients where id=" + this.curNode.Name;
-                DataTable table = DbHelper.getTableFromSql(oldName);
+                sql = "select * from ingredients where id=" + this.curNode.Name;
+                DataTable table = DbHelper.getTableFromSql(sql);
                 // When no row matches, the description and picture of the previous node stay on
                 // screen.
                 if (table.Rows.Count > 0)
                 {
                     this.textBox_detail.Text = table.Rows[0]["desc"].ToString();
-                    string str3 = table.Rows[0]["picture"].ToString();
+                    string pictureFile = table.Rows[0]["picture"].ToString();
                     try
                     {
                         // The path is relative to the working directory. A missing or unreadable
                         // file clears the picture.
-                        this.pictureBox2.Load("./file/image/" + str3);
+                        this.pictureBox2.Load("./file/image/" + pictureFile);
                     }
                     catch (Exception)
                     {
@@ -357,16 +357,16 @@ namespace SytaTor
         {
             TreeNode selectedNode = this.treeView1.SelectedNode;
             string sql = "";
-            int num = 1;
+            int beginId = 1;
             if (selectedNode != null)
             {
-                num = DbHelper.Convert2Int(selectedNode.Name);
+                beginId = DbHelper.Convert2Int(selectedNode.Name);
             }
             else
             {
-                num = 0;
+                beginId = 0;
             }
-            int id = DbHelper.getId("ingredients", "id", num);
+            int id = DbHelper.getId("ingredients", "id", beginId);
             if (id != -1)
             {
                 sql = "insert into ingredients(id,name)";

@@ -143,7 +143,6 @@ namespace SytaTor
             label_fullpath.Text = e.Node.FullPath;
 
 
-            string id = e.Node.Name;
             string sql = "";
             this.textBox_id.Text = e.Node.Name;
             string name = e.Node.Text;
@@ -349,8 +348,8 @@ namespace SytaTor
 
         private void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            TreeNode curNode = e.Node;
-            string oldId = curNode.Name;
+            TreeNode nodeToEdit = e.Node;
+            string oldId = nodeToEdit.Name;
             int idValue = 0;
             // A null label means the edit ended with no change, so nothing is written.
             if (e.Label != null)
@@ -399,7 +398,7 @@ namespace SytaTor
                 return;
             }
 
-            if (e.Label == curNode.Text)
+            if (e.Label == nodeToEdit.Text)
             {
                 return;
             }
@@ -438,19 +437,19 @@ namespace SytaTor
             sql = "update condiment_membership set condiment_groups_id=" + newId;
             sql = sql + " where condiment_groups_id=" + oldId;
             DbHelper.ExecuteSQL(sql);
-            curNode.Name = newId;
-            curNode.Text = this.curNode.Name + "-" + newName;
+            nodeToEdit.Name = newId;
+            nodeToEdit.Text = this.curNode.Name + "-" + newName;
             this.textBox_id.Text = newId;
             this.textBox_name.Text = newName;
-            treeView1.SelectedNode = curNode;
+            treeView1.SelectedNode = nodeToEdit;
             // Make the edited node current so the next AfterSelect compares against it.
-            this.curNode = curNode;
+            this.curNode = nodeToEdit;
             // The text built above stays; the raw label would replace it.
             e.CancelEdit = true;
             e.Node.EndEdit(false);
 
 
-            label_fullpath.Text = curNode.FullPath;
+            label_fullpath.Text = nodeToEdit.FullPath;
         }
 
         private void treeView1_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
