@@ -95,15 +95,15 @@ namespace PadManager
 				this.checkBox1.Checked = false;
 			}
 			this.treeView1.Nodes.Clear();
-			DataTable tableFromSql = DbHelper.getTableFromSql(cmdText);
-			if (tableFromSql != null && tableFromSql.Rows.Count > 0)
+			DataTable table = DbHelper.getTableFromSql(cmdText);
+			if (table != null && table.Rows.Count > 0)
 			{
-				for (int i = 0; i < tableFromSql.Rows.Count; i++)
+				for (int i = 0; i < table.Rows.Count; i++)
 				{
 					TreeNode treeNode = new TreeNode();
-					treeNode.Name = tableFromSql.Rows[i][0].ToString();
-					treeNode.Text = treeNode.Name + "-" + tableFromSql.Rows[i][1].ToString();
-					treeNode.Tag = tableFromSql.Rows[i]["nlu"].ToString();
+					treeNode.Name = table.Rows[i][0].ToString();
+					treeNode.Text = treeNode.Name + "-" + table.Rows[i][1].ToString();
+					treeNode.Tag = table.Rows[i]["nlu"].ToString();
 					this.treeView1.Nodes.Add((TreeNode)treeNode.Clone());
 				}
 			}
@@ -143,23 +143,23 @@ namespace PadManager
 		/// </summary>
 		private void SetNodeStyle(TreeNode Node)
 		{
-			int num = 0;
+			int checkedCount = 0;
 			if (Node.Nodes.Count != 0)
 			{
 				foreach (TreeNode node in Node.Nodes)
 				{
 					if (node.Checked)
 					{
-						num++;
+						checkedCount++;
 					}
 				}
-				if (num == Node.Nodes.Count)
+				if (checkedCount == Node.Nodes.Count)
 				{
 					Node.Checked = true;
 					Node.ExpandAll();
 					Node.ForeColor = Color.Black;
 				}
-				else if (num == 0)
+				else if (checkedCount == 0)
 				{
 					Node.Checked = false;
 					Node.Collapse();
@@ -260,7 +260,7 @@ namespace PadManager
 			}
 			try
 			{
-				TreeNode treeNode = this.query_1(this.treeView1.SelectedNode, text);
+				TreeNode treeNode = this.query(this.treeView1.SelectedNode, text);
 				if (treeNode != null)
 				{
 					this.treeView1.SelectedNode = treeNode;
@@ -278,31 +278,29 @@ namespace PadManager
 		/// including that index. With 5 nodes and index 2 selected, it scans 3, 4, then 0 to 3. A
 		/// child selection starts at 0.
 		/// </summary>
-		private TreeNode query_1(TreeNode tn, string str)
+		private TreeNode query(TreeNode tn, string text)
 		{
-			if (this.treeView1.Nodes.Count == 0 || str.Length == 0 || tn == null)
+			if (this.treeView1.Nodes.Count == 0 || text.Length == 0 || tn == null)
 			{
 				return null;
 			}
-			int num = 0;
+			int start = 0;
 			if (tn.Level == 0)
 			{
-				num = this.treeView1.Nodes.IndexOf(tn) + 1;
+				start = this.treeView1.Nodes.IndexOf(tn) + 1;
 			}
-			int num2 = num;
-			for (int i = num2; i < this.treeView1.Nodes.Count; i++)
+			for (int i = start; i < this.treeView1.Nodes.Count; i++)
 			{
 				// The input is upper-cased but Contains is case-sensitive, so it matches only text
 				// stored in upper case. Tag holds the nlu column.
-				if (this.treeView1.Nodes[i].Text.Contains(str.ToUpper()) || this.treeView1.Nodes[i].Tag.ToString().Contains(str.ToUpper()))
+				if (this.treeView1.Nodes[i].Text.Contains(text.ToUpper()) || this.treeView1.Nodes[i].Tag.ToString().Contains(text.ToUpper()))
 				{
 					return this.treeView1.Nodes[i];
 				}
 			}
-			num2 = num;
-			for (int i = 0; i <= num2 && i < this.treeView1.Nodes.Count; i++)
+			for (int i = 0; i <= start && i < this.treeView1.Nodes.Count; i++)
 			{
-				if (this.treeView1.Nodes[i].Text.Contains(str.ToUpper()) || this.treeView1.Nodes[i].Tag.ToString().Contains(str.ToUpper()))
+				if (this.treeView1.Nodes[i].Text.Contains(text.ToUpper()) || this.treeView1.Nodes[i].Tag.ToString().Contains(text.ToUpper()))
 				{
 					return this.treeView1.Nodes[i];
 				}

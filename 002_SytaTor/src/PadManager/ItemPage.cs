@@ -37,15 +37,13 @@ namespace PadManager
            
             string sqlStr = "delete from menu_item where menu_item_id = " + itemId;
 
-            DataTable dt21 = new DataTable();
-
             DbHelper.getTableFromSql(sqlStr);
 
-            int iii = panel1.VerticalScroll.Value;
+            int scrollValue = panel1.VerticalScroll.Value;
 
             InitShowItem(gCurSluid);
 
-            panel1.VerticalScroll.Value = iii;
+            panel1.VerticalScroll.Value = scrollValue;
 
         }
 
@@ -55,7 +53,7 @@ namespace PadManager
         {
             // Clearing the panel resets its scroll position, so the value is captured first and
             // restored after the cards are rebuilt.
-            int iii = panel1.VerticalScroll.Value;
+            int scrollValue = panel1.VerticalScroll.Value;
 
             gCurSluid = strId;
 
@@ -63,20 +61,20 @@ namespace PadManager
 
             string strSql = "select * from menu_item where slu = " + strId;
 
-            DataTable dt21 = new DataTable();
+            DataTable dt = new DataTable();
 
-            dt21 = DbHelper.getTableFromSql(strSql);
+            dt = DbHelper.getTableFromSql(strSql);
 
             // For an empty category the panel stays empty and gAllItems keeps its previous array.
-            if (dt21.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                gAllItems = new OneItem[dt21.Rows.Count];
+                gAllItems = new OneItem[dt.Rows.Count];
 
-                for (int i = 0; i < dt21.Rows.Count; i++)
+                for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     OneItem tmpOne = new OneItem(this);
 
-                    tmpOne.ShowItem(dt21.Rows[i],gCurSluid);
+                    tmpOne.ShowItem(dt.Rows[i],gCurSluid);
 
                     // Cards are stacked 140 pixels apart; the third card (i = 2) sits at 280.
                     tmpOne.Top = i * 140;
@@ -88,7 +86,7 @@ namespace PadManager
 
             }
 
-            panel1.VerticalScroll.Value = iii;
+            panel1.VerticalScroll.Value = scrollValue;
         }
 
 
@@ -96,16 +94,16 @@ namespace PadManager
         #region 添加
         private void button3_Click(object sender, EventArgs e)
         {
-            EditItem tmpOne = new EditItem();
-            tmpOne.AddItem(gCurSluid);
+            EditItem tmpEdit = new EditItem();
+            tmpEdit.AddItem(gCurSluid);
             // ShowDialog blocks, so the list reloads only after the editor closes.
-            tmpOne.ShowDialog();
+            tmpEdit.ShowDialog();
 
-            int iii = panel1.VerticalScroll.Value;
+            int scrollValue = panel1.VerticalScroll.Value;
 
             InitShowItem(gCurSluid);
 
-            panel1.VerticalScroll.Value = iii;
+            panel1.VerticalScroll.Value = scrollValue;
 
         }
         #endregion

@@ -208,11 +208,11 @@ namespace SytaTor
         {
             // Numbers are parsed only to reject bad input before the update is built. Empty price
             // fields are skipped, so blank prices pass. Any failure warns and returns -1.
-            int disableId = 0;
+            int itemId = 0;
             float price1, price2, price3, price4;
             try
             {
-                disableId = Convert.ToInt32(this.textBox_id.Text);
+                itemId = Convert.ToInt32(this.textBox_id.Text);
                 if (textBox_price1.Text != "")
                     price1 = Convert.ToSingle(textBox_price1.Text);
                 if (textBox_price2.Text != "")

@@ -344,9 +344,9 @@ namespace SytaTor
 
                 return;
             }
-            EditItem frmCI = new EditItem();
-            frmCI.ShowItemInfo( gItemListId[0]);
-            frmCI.ShowDialog();
+            EditItem frmEdit = new EditItem();
+            frmEdit.ShowItemInfo( gItemListId[0]);
+            frmEdit.ShowDialog();
             // Reloads so changes made in the edit dialog show here.
             InitShowItem(gItemListId[0]);
         }

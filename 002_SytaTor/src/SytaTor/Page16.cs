@@ -285,14 +285,14 @@ namespace SytaTor
         {
 
             //保持插入的位置
-            int nDeleteItemCount = 0;
+            int nInsertIndex = 0;
             for (int i = 0; i < gItemInfoList.Count; i++)
             {
                 if (gItemInfoList[i].itemId == itemId)
                 {
-                    if (nDeleteItemCount == 0)
+                    if (nInsertIndex == 0)
                     {
-                        nDeleteItemCount = i;
+                        nInsertIndex = i;
                     }
                     gItemInfoList.Remove(gItemInfoList[i]);
                     i--;
@@ -300,7 +300,7 @@ namespace SytaTor
             }
             // Removal has to come first, or AddItemByid would find the id still listed and return
             // nothing.
-            gItemInfoList.InsertRange(nDeleteItemCount, AddItemByid(itemId));
+            gItemInfoList.InsertRange(nInsertIndex, AddItemByid(itemId));
 
             ShowAtLast();
         }

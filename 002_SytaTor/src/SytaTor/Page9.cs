@@ -28,8 +28,8 @@ namespace SytaTor
         private void InitItem()
         {
             int baseLeft = 40;
-            int incrVert = 200;
-            int incrHoor = 155;
+            int incrLeft = 200;
+            int incrTop = 155;
             int curLeft = 40;
             int curTop = 10;
             // Three tiles per row: each tile adds 200 to left, and every third restarts at 40 and
@@ -38,12 +38,12 @@ namespace SytaTor
             {
                 if (i != 0)
                 {
-                    curLeft += incrVert;
+                    curLeft += incrLeft;
                 }
                 if (i%3 == 0 && i != 0)
                 {
                     curLeft = baseLeft;
-                    curTop += incrHoor;
+                    curTop += incrTop;
                 }
                 gItems[i].Left = curLeft;
                 gItems[i].Top = curTop;

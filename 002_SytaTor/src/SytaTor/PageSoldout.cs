@@ -30,15 +30,15 @@ namespace SytaTor
         /// </summary>
         private void button_choose_Click(object sender, EventArgs e)
         {
-            ChooseItem item = new ChooseItem(1);
-            item.SetMultiChoose();
-            item.ShowDialog();
-            if (item.gItemList.Count > 0)
+            ChooseItem frmCI = new ChooseItem(1);
+            frmCI.SetMultiChoose();
+            frmCI.ShowDialog();
+            if (frmCI.gItemList.Count > 0)
             {
-                for (int i = 0; i < item.gItemList.Count; i++)
+                for (int i = 0; i < frmCI.gItemList.Count; i++)
                 {
                     string sql = "select menu_item_id,menu_item_name from menu_item";
-                    sql = sql + " where menu_item_id=" + item.gItemList[i].ToString();
+                    sql = sql + " where menu_item_id=" + frmCI.gItemList[i].ToString();
                     DataTable table = DbHelper.getTableFromSql(sql);
                     if (table.Rows.Count > 0)
                     {
@@ -74,19 +74,19 @@ namespace SytaTor
         public void SaveToDb()
         {
             int count = this.dgv.Rows.Count;
-            string str = "";
+            string ids = "";
             for (int i = 0; i < count; i++)
             {
-                string str3 = this.dgv.Rows[i].Cells[0].Value.ToString();
-                str = str + str3 + ",";
+                string id = this.dgv.Rows[i].Cells[0].Value.ToString();
+                ids = ids + id + ",";
             }
-            str = "(" + str + "-1)";
+            ids = "(" + ids + "-1)";
             string sql = "update menu_item set disable";
-            sql = sql + " =1 where menu_item_id in " + str;
+            sql = sql + " =1 where menu_item_id in " + ids;
             DbHelper.getTableFromSql(sql);
-            string str5 = "update menu_item set disable";
-            str5 = str5 + " =0 where menu_item_id not in " + str;
-            DbHelper.getTableFromSql(str5);
+            string sqlOthers = "update menu_item set disable";
+            sqlOthers = sqlOthers + " =0 where menu_item_id not in " + ids;
+            DbHelper.getTableFromSql(sqlOthers);
         }
 
         /// <summary>
