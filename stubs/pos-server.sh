@@ -1,4 +1,4 @@
-# Stand-in for the POS server's MySQL database (ODBC DSN agile_pos), read by SytaTor's DbHelper.Synchnise and
+# Stand-in for the POS server's MySQL database (ODBC DSN agile_pos), read by SytaTor's DbHelper.Synchronise and
 # DbHelper.GetUser/SetUser: a private MariaDB in a throwaway folder, reached only through its own unix socket,
 # loaded with stubs/pos-server.sql, with the DSN (stubs/odbc.ini) in a file that ODBCINI points at.
 # Source it:  . stubs/pos-server.sh start   ...   pos_server_stop

@@ -1,5 +1,5 @@
 -- Stand-in for the POS server's database (ODBC DSN agile_pos): the tables and columns that SytaTor's
--- DbHelper.Synchnise reads and the wizard's GetUser/SetUser read and write, spelled as the code spells them
+-- DbHelper.Synchronise reads and the wizard's GetUser/SetUser read and write, spelled as the code spells them
 -- (for instance scomdiment_groups_id), with a few sample rows. stubs/pos-server.sh loads it into a private MariaDB.
 CREATE DATABASE agile_pos CHARACTER SET utf8mb4;
 USE agile_pos;

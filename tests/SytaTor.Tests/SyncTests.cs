@@ -8,7 +8,7 @@ using SytaTor;
 using Xunit;
 
 /// <summary>
-/// The menu sync DbHelper.Synchnise, as the start runs it for `sync`, against the POS server stand-in that test.sh
+/// The menu sync DbHelper.Synchronise, as the start runs it for `sync`, against the POS server stand-in that test.sh
 /// starts (stubs/pos-server.sh, loaded with the sample rows of stubs/pos-server.sql).
 /// </summary>
 public class SyncTests
@@ -40,7 +40,7 @@ public class SyncTests
     [Fact]
     public void Sync_CopiesTheServerMenu_AndKeepsTheTwoEarlierStates()
     {
-        Assert.Empty(Dialogs.Run(DbHelper.Synchnise));
+        Assert.Empty(Dialogs.Run(DbHelper.Synchronise));
 
         // Dish 1 updated (its local slu_id kept, sold-out flag reset), 2-5 added, 9 (slu 9999) not taken, 77 deleted;
         // 3 is a bargain dish of type 1, so it is sold out.
@@ -62,7 +62,7 @@ public class SyncTests
 
         // A second sync: the backup holds the state before it, the older backup the state before the first.
         MenuDb.Exec("insert into menu_item(menu_item_id,menu_item_name) values(88,'第二次前')");
-        Assert.Empty(Dialogs.Run(DbHelper.Synchnise));
+        Assert.Empty(Dialogs.Run(DbHelper.Synchronise));
         Assert.Equal("1;2;3;4;5;88", Dishes("file/menu_backup.db3"));
         Assert.Equal("1;77", Dishes("file/menu_backup_2.db3"));
         Assert.Equal("1;2;3;4;5", Dishes("file/menu.db3"));
@@ -79,7 +79,7 @@ public class SyncTests
         File.Move(sock, sock + ".away");
         try
         {
-            Assert.Single(Dialogs.Run(DbHelper.Synchnise));
+            Assert.Single(Dialogs.Run(DbHelper.Synchronise));
         }
         finally
         {

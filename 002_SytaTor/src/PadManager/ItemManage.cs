@@ -781,13 +781,13 @@ namespace PadManager
             // moved node.
             this.curNode = null;
             n_parent.Nodes.Remove(original);
-            func(copy, targetNode);
+            SaveMovedNode(copy, targetNode);
            }
         /// <summary>
         /// nFrom must already sit under nTo so its Level is 1; for any other level no update is
         /// built.
         /// </summary>
-        public string func(TreeNode nFrom, TreeNode nTo)
+        public string SaveMovedNode(TreeNode nFrom, TreeNode nTo)
         {
                string strSql = "";
                if (nFrom.Level == 1)

@@ -154,7 +154,7 @@ namespace PadManager
                 for (int i = 1; i < 5; i++)
                 {
                     string filename = "_SWITCH" + i + ".jpg";
-                    // A missing file leaves its box empty, and SaveSwithPic then reads that slot
+                    // A missing file leaves its box empty, and SaveSwitchPic then reads that slot
                     // as cleared.
                     if (System.IO.File.Exists("./file/image/" + filename))
                     {
@@ -182,7 +182,7 @@ namespace PadManager
             }
             else
             {
-                SaveSwithPic();
+                SaveSwitchPic();
             }
 
             // Single quotes are doubled so the colour text stays inside its SQL string literal.
@@ -190,7 +190,7 @@ namespace PadManager
             return 1;
         }
 
-        public void SaveSwithPic()
+        public void SaveSwitchPic()
         {
             PictureBox[] pics = new PictureBox[] { null, pictureBox_switch1, pictureBox_switch2, pictureBox_switch3, pictureBox_switch4};
             try
@@ -397,7 +397,7 @@ namespace PadManager
 
         private void button_switch1_clear_Click(object sender, EventArgs e)
         {
-            // Resetting ImageLocation as well as Image is what makes SaveSwithPic delete
+            // Resetting ImageLocation as well as Image is what makes SaveSwitchPic delete
             // _SWITCH1.jpg.
             this.pictureBox_switch1.Image = null;
             this.pictureBox_switch1.ImageLocation = null;

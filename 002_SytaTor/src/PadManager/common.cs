@@ -31,7 +31,7 @@ namespace PadManager
         [DllImport("kernel32")]//返回0表示失败，非0为成功
         private static extern int GetPrivateProfileString(string section, string key,string def, StringBuilder retVal, int size, string filePath);
         #endregion
-        public static void IninShowHelp(Button btn)
+        public static void InitShowHelp(Button btn)
         {
             // The button starts hidden, so a missing file, missing key or any failure leaves it
             // hidden. It is shown only when the value, after trimming, is exactly "1". The empty

@@ -412,7 +412,7 @@ namespace SytaTor
         #endregion
 
         #region 数据库同步程序
-        public static void Synchnise()
+        public static void Synchronise()
         {
             // The connection string uses the relative path file\menu.db3, so the working directory
             // must be the startup folder. Otherwise the backup paths below and the open connection
@@ -900,7 +900,7 @@ namespace SytaTor
 
         #region 登录账号 (POS服务器)
         /// <summary>
-        /// Reads the login account and its password from the POS server's database (DSN agile_pos, as Synchnise);
+        /// Reads the login account and its password from the POS server's database (DSN agile_pos, as Synchronise);
         /// both stay empty, after a warning, when it cannot be read.
         /// </summary>
         public static void GetUser(out string id, out string pwd)

@@ -150,12 +150,12 @@ namespace SytaTor
       if (dragNode != dropNode)
       {
         // Notify the move handler
-        if (myD1 != null)
+        if (nodeMoved != null)
         {
           // The host hears of the move before the tree changes, so the handler still sees dragNode
           // under its old parent; the returned string is not used. OLE only delivers the drop when
           // the last DragOver left Move.
-          myD1(dragNode, dropNode);
+          nodeMoved(dragNode, dropNode);
         }
 
         // Select drag node parent
@@ -269,8 +269,8 @@ namespace SytaTor
     
     // determine whether the selected node is currently selected or not DO NOT DELETE
     List<TreeNode> selectedNodes = new List<TreeNode>();				// contains selected tree nodess
-    public delegate string myMethodDelegate(System.Windows.Forms.TreeNode moveNode, System.Windows.Forms.TreeNode toNode);
-    public MyTreeView.myMethodDelegate myD1 = null;
+    public delegate string MoveNodeDelegate(System.Windows.Forms.TreeNode moveNode, System.Windows.Forms.TreeNode toNode);
+    public MyTreeView.MoveNodeDelegate nodeMoved = null;
     
     // multiSelect Property - checks if Multiselection is to be allowed DO NOT DELETE
     // external Property

@@ -399,7 +399,7 @@ namespace SytaTor
             //
             InitializeComponent();
 
-            common.IninShowHelp(button_help);
+            common.InitShowHelp(button_help);
 
             this.Icon = SytaTor.Properties.Resources.server_listen;
 
@@ -470,7 +470,7 @@ namespace SytaTor
             button_close.Text = "";
 
             treeView1.PathSeparator = "  ->  ";
-            reBuidForm();
+            reBuildForm();
 
             //多语
             this.Text = SytaTor.Properties.Resources.im_title;
@@ -533,7 +533,7 @@ namespace SytaTor
         /// <summary>
         /// 窗口居中并调整树控件的位置和大小
         /// </summary>
-        public void reBuidForm()
+        public void reBuildForm()
         {
             this.CenterToScreen();
             treeView1.Left = 16;
@@ -994,7 +994,7 @@ namespace SytaTor
         /// <summary>
         /// Moves each selected page into the chosen group and gives it a fresh page id there. The
         /// steps run in a fixed order. The new id is taken from the target group's current
-        /// children. The copy is added to the target before func runs. The database rows are
+        /// children. The copy is added to the target before SaveMovedNode runs. The database rows are
         /// updated while nCopy still holds the old id. Only then is the node renamed.
         /// </summary>
         private void MovePageDb(object sender, System.EventArgs e)
@@ -1036,14 +1036,14 @@ namespace SytaTor
                 TreeNode nCopy = (TreeNode)curNode.Clone();
                 TreeNode nRemove = curNode;
 
-                // The copy has to be in the tree before func runs. A TreeNode with no parent has
-                // Level 0, and func only writes group_id for Level 1.
+                // The copy has to be in the tree before SaveMovedNode runs. A TreeNode with no parent has
+                // Level 0, and SaveMovedNode only writes group_id for Level 1.
                 tnTo.Nodes.Add(nCopy);
                 // curNode is cleared before the removal. If removing the node changes the
                 // selection, AfterSelect then skips saving a page that is being moved.
                 curNode = null;
                 tnFrom.Nodes.Remove(nRemove);
-                func(nCopy, tnTo);
+                SaveMovedNode(nCopy, tnTo);
 
 
                 // These updates match on nCopy.Name, which is still the old id at this point. Menu
@@ -1080,7 +1080,7 @@ namespace SytaTor
         /// <summary>
         /// Writes group_id only for a level-1 node. It always returns "".
         /// </summary>
-        public string func(TreeNode nFrom, TreeNode nTo)
+        public string SaveMovedNode(TreeNode nFrom, TreeNode nTo)
         {
             string strRet = "";
             if (nFrom.Level == 1)

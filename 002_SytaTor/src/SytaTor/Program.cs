@@ -23,7 +23,7 @@ namespace SytaTor
                 case "ingredients": form = new ingredients(); break;
                 case "NewItemManage": form = new NewItemManage(); break;
                 case "PadManager.PadSetting": case "PadSetting": form = new PadManager.PadSetting(); break;
-                case "sync": DbHelper.Synchnise(); return;
+                case "sync": DbHelper.Synchronise(); return;
                 default: return;
             }
             Application.Run(form);

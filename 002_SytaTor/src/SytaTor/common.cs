@@ -18,7 +18,7 @@ namespace SytaTor
         public static extern IntPtr ShellExecute(IntPtr hwnd, string lpOperation, string lpFile, string lpParameters, string lpDirectory, int nShowCmd);  
         [DllImport("kernel32")]
         private static extern int GetPrivateProfileString(string section, string key, string def, System.Text.StringBuilder retVal, int size, string filePath);
-        public static void IninShowHelp(Button btn)
+        public static void InitShowHelp(Button btn)
         {
             btn.Visible = false;            
             try

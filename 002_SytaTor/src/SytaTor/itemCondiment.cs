@@ -41,7 +41,7 @@ namespace SytaTor
         {
             this.InitializeComponent();
             Icon = SytaTor.Properties.Resources.server_listen;
-            treeView1.myD1 = new MyTreeView.myMethodDelegate(func);
+            treeView1.nodeMoved = new MyTreeView.MoveNodeDelegate(SaveMovedNode);
             this.initItem();
             this.initData();
             this.contextMenuOfTv.Items[0].Text = SytaTor.Properties.Resources.str_insert_node;
@@ -108,7 +108,7 @@ namespace SytaTor
 
 
 
-        public string func(TreeNode nFrom, TreeNode nTo)
+        public string SaveMovedNode(TreeNode nFrom, TreeNode nTo)
         {
             return "";
         }

@@ -105,9 +105,9 @@ namespace SytaTor
 
             this.Icon = Resources.server_listen;
 
-            // The tree is given func as myD1; func writes a moved node's new parent id to the
+            // The tree is given SaveMovedNode as nodeMoved; SaveMovedNode writes a moved node's new parent id to the
             // database.
-            treeView1.myD1 = new MyTreeView.myMethodDelegate(func);
+            treeView1.nodeMoved = new MyTreeView.MoveNodeDelegate(SaveMovedNode);
 			initItem();
 			initData();
             this.miNewNode.Text = Resources.str_insert_node;
@@ -943,7 +943,7 @@ namespace SytaTor
 
 		}
 		#endregion
-		public void reBuidForm()
+		public void reBuildForm()
 		{
 
 			this.CenterToScreen();
@@ -1134,7 +1134,7 @@ namespace SytaTor
         /// Writes a node's new parent to the database: an item's page (slu_id) or a page's group
         /// (group_id). nTo.Name must be that parent's id. The return value is always empty.
         /// </summary>
-        public string func(TreeNode nFrom, TreeNode nTo)
+        public string SaveMovedNode(TreeNode nFrom, TreeNode nTo)
         {
             string sql = "";
             if (nFrom.Level == 2)//item
@@ -2169,9 +2169,9 @@ namespace SytaTor
                 // the tree.
                 curNode = null;
                 oldPage.Nodes.Remove(nOld);
-                // Call func only after the clone has been added under newPage. A detached clone has
-                // Level 0, and func builds a statement only for levels 1 and 2.
-                func(tnn, newPage);
+                // Call SaveMovedNode only after the clone has been added under newPage. A detached clone has
+                // Level 0, and SaveMovedNode builds a statement only for levels 1 and 2.
+                SaveMovedNode(tnn, newPage);
 
             }
             this.treeView1.ClearPreviousSelection();
