@@ -107,7 +107,7 @@ namespace SytaTor
                     comboBox_hot.Text = tb.Rows[0]["hot"].ToString();
                     comboBox_recommend.Text = tb.Rows[0]["recommend"].ToString();
                 }
-                catch (Exception e) { }
+                catch (Exception) { }
                 // A condiment that is not a number selects no group; a course type that is not a
                 // number clears the course type.
                 try
@@ -116,7 +116,7 @@ namespace SytaTor
                     string strCourseType = tb.Rows[0]["course_item_type"].ToString();
                     comboBox1.SelectedIndex = Convert.ToInt16(strCourseType);
                 }
-                catch (Exception ex) { comboBox1.SelectedIndex = -1; }
+                catch (Exception) { comboBox1.SelectedIndex = -1; }
 
 
                 // Only "1" checks the box. Empty or any other value leaves it unchecked.
@@ -148,7 +148,7 @@ namespace SytaTor
                     pictureBox2.Load("./file/image/" + strPic);
                     label9.Hide();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     pictureBox2.Image = Properties.Resources._default;
                     label9.Show();
@@ -222,7 +222,7 @@ namespace SytaTor
                 if (textBox_price4.Text != "")
                     price4 = Convert.ToSingle(textBox_price4.Text);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show(Properties.Resources.str_note_wrong_number
                     , Properties.Resources.login_note
@@ -334,7 +334,7 @@ namespace SytaTor
                     pictureBox2.Load(openFileDialog1.FileName);
                     label9.Hide();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                     // A failed load keeps the previous image and shows the hint again.
                     pictureBox2.ImageLocation = old;

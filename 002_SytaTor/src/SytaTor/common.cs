@@ -238,7 +238,7 @@ namespace SytaTor
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }

@@ -1232,7 +1232,7 @@ namespace SytaTor
                         this.comboBox_hot.Text = tmpDT.Rows[0]["hot"].ToString();
                         this.comboBox_recommend.Text = tmpDT.Rows[0]["recommend"].ToString();
                     
-                    }catch(Exception ex){
+                    }catch(Exception){
                     
                     }
 
@@ -1246,7 +1246,7 @@ namespace SytaTor
                         // saveToTable writes the index back, or null when nothing is selected.
                         comboBox1.SelectedIndex = Convert.ToInt16(coursetype);
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         comboBox1.SelectedIndex = -1;
                     }
@@ -1281,7 +1281,7 @@ namespace SytaTor
                         this.pictureBox2.Load("./file/image/" + imagepath);
                         label9.Hide();
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         this.pictureBox2.Image = Resources._default;
                         label9.Show();
@@ -1547,7 +1547,7 @@ namespace SytaTor
                     if (textBox_price4.Text != "")
                         p4 = System.Convert.ToSingle(this.textBox_price4.Text);
                 }
-                catch (System.Exception e)
+                catch (System.Exception)
                 {
                     MessageBox.Show(Resources.str_note_wrong_number, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return -1;
@@ -1620,7 +1620,7 @@ namespace SytaTor
                 {
                     label_fullpath.Text = curNode.FullPath;
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
 
@@ -1674,7 +1674,7 @@ namespace SytaTor
 				newId = e.Label.Substring(0, e.Label.IndexOf("-"));
 				Convert.ToInt32(newId);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				MessageBox.Show(Resources.str_note_wrong_idname, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				e.CancelEdit = true;
@@ -1809,7 +1809,7 @@ namespace SytaTor
                     this.pictureBox2.Load(openFileDialog.FileName);
                     label9.Hide();
                 }
-                catch (System.Exception ex)
+                catch (System.Exception)
                 {
                     this.pictureBox2.ImageLocation = old;
                     label9.Show();
@@ -1915,7 +1915,7 @@ namespace SytaTor
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             { 
             
             }
