@@ -268,7 +268,7 @@ namespace PadManager
 			}
 			catch (Exception ex)
 			{
-				Exception baseException = ex.GetBaseException();
+				ex.GetBaseException();
 				MessageBox.Show(ex.ToString(), Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
