@@ -149,23 +149,23 @@ namespace PadManager
         {
             // Slot 0 is left null so that index i matches the file number _SWITCH1 to _SWITCH4.
             PictureBox[] pics = new PictureBox[] { null, pictureBox_switch1, pictureBox_switch2, pictureBox_switch3, pictureBox_switch4};
-            try
+            for (int i = 1; i < 5; i++)
             {
-                for (int i = 1; i < 5; i++)
+                string filename = "_SWITCH" + i + ".jpg";
+                // A missing file leaves its box empty, and SaveSwitchPic then reads that slot
+                // as cleared.
+                if (System.IO.File.Exists("./file/image/" + filename))
                 {
-                    string filename = "_SWITCH" + i + ".jpg";
-                    // A missing file leaves its box empty, and SaveSwitchPic then reads that slot
-                    // as cleared.
-                    if (System.IO.File.Exists("./file/image/" + filename))
+                    // A picture that cannot be read is skipped, its file kept; the next slots are still loaded.
+                    try
                     {
-                        // A picture that cannot be read is skipped, its file kept; the next slots are still loaded.
-                        try { pics[i].Load("./file/image/" + filename); } catch (Exception) { }
+                        pics[i].Load("./file/image/" + filename);
+                    }
+                    catch (Exception e)
+                    {
+                        e.GetBaseException();
                     }
                 }
-            }
-            catch (Exception e)
-            {
-                e.GetBaseException();
             }
         }
 
